@@ -1,0 +1,17 @@
+#!/usr/bin/env bash
+# Builds, then runs the xunit tests under Mono; ends with the line "N passed, N failed".
+set -uo pipefail
+cd "$(dirname "$0")"
+./build.sh || exit 1
+source ./env.sh
+export MONO_REGISTRY_PATH="$(mktemp -d)"
+mkdir -p tests/results
+mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+	tests/bin/Debug/Tests.dll -noshadow -xml tests/results/results.xml "$@"
+rc=$?
+python3 - <<'PY'
+import xml.etree.ElementTree as ET
+a = ET.parse("tests/results/results.xml").getroot().find("assembly")
+print(f"{a.get('passed')} passed, {a.get('failed')} failed")
+PY
+exit $rc
