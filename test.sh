@@ -3,6 +3,7 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 ./build.sh || exit 1
+export XDG_DATA_HOME="$(mktemp -d)" LocalAppData=
 source ./env.sh
 export MONO_REGISTRY_PATH="$(mktemp -d)"
 mkdir -p tests/results
