@@ -6,6 +6,7 @@ using Xunit;
 
 // Runs against Mono's registry, which the test command keeps in a temporary folder
 // (MONO_REGISTRY_PATH).
+[Collection("registry")]
 public class QBCloserTests
 {
 	[Fact]

@@ -1,0 +1,191 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Microsoft.Win32;
+using UpdateInstaller;
+using UpdateInstaller.Utilities;
+using Xunit;
+
+// A repository of two products, w_eng_core (with a file in 32bit\) and w_form_1040.
+public class Repo
+{
+	public readonly string Root = Path.Combine(Path.GetTempPath(), "repo-" + Guid.NewGuid().ToString("N")) + "/";
+
+	public Repo()
+	{
+		Add("w_eng_core", "32bit\\ProTax23.exe", "core.txt");
+		Add("w_form_1040", "forms\\1040.frm");
+	}
+
+	void Add(string product, params string[] files)
+	{
+		Directory.CreateDirectory(Root + product);
+		File.WriteAllLines(Root + product + ".inv", files);
+		foreach (var file in files)
+		{
+			var path = Path.Combine(Root + product, file.Replace('\\', '/'));
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			File.WriteAllText(path, product + " " + file);
+		}
+	}
+
+	public static string NewTarget() => Path.Combine(Path.GetTempPath(), "target-" + Guid.NewGuid().ToString("N")) + "\\";
+
+	public static Installer Installer(string repository, string target, params string[] products)
+	{
+		UninstallRegWriter.InitalizeUninstallReg(target);
+		return new Installer { Repository = repository, InstallDir = target, UpdatesDir = target + "Updates", ProductList = products, IsSilentInstall = true };
+	}
+
+	public static int FreePort()
+	{
+		var probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+}
+
+// Serves a folder over http on loopback; a missing file answers 404.
+public sealed class FileServer : IDisposable
+{
+	readonly HttpListener listener = new HttpListener();
+	public readonly string Url = "http://127.0.0.1:" + Repo.FreePort() + "/";
+
+	public FileServer(string folder)
+	{
+		listener.Prefixes.Add(Url);
+		listener.Start();
+		new Thread(() =>
+		{
+			try
+			{
+				while (true)
+				{
+					var context = listener.GetContext();
+					var path = folder + Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimStart('/'));
+					context.Response.StatusCode = File.Exists(path) ? 200 : 404;
+					if (File.Exists(path))
+					{
+						var bytes = File.ReadAllBytes(path);
+						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+					}
+					context.Response.Close();
+				}
+			}
+			catch (Exception) { }
+		}) { IsBackground = true }.Start();
+	}
+
+	public void Dispose() => listener.Close();
+}
+
+[Collection("registry")]
+public class UpdateInstallerTests
+{
+	static void AssertInstalled(string target)
+	{
+		Assert.Equal("w_eng_core 32bit\\ProTax23.exe", File.ReadAllText(target + "32bit/ProTax23.exe"));
+		Assert.Equal("w_form_1040 forms\\1040.frm", File.ReadAllText(target + "forms/1040.frm"));
+		Assert.True(File.Exists(target + "Updates/w_eng_core.inv"));
+		Assert.True(File.Exists(target + "Updates/w_form_1040.inv"));
+	}
+
+	[Fact]
+	public void InstallsFromAFolderSkippingAProductTheRepositoryLacks()
+	{
+		var target = Repo.NewTarget();
+		var installer = Repo.Installer(new Repo().Root, target, "w_eng_core", "w_state_ca", "w_form_1040");
+		installer.StartInstalling();
+
+		AssertInstalled(target);
+		Assert.True(installer.AdditionalProductsToInstall);
+		Assert.False(installer.RebootNeeded);
+		var log = File.ReadAllLines(target + "Uninstall.log");
+		Assert.Equal("[Patch]", log[0]);
+		Assert.Contains("File=" + Path.Combine(target, "32bit/ProTax23.exe"), log);
+		Assert.Equal(4, log.Length);
+	}
+
+	[Fact]
+	public void InstallsFromHttpAndReportsAFailedDownloadToTheCompletion()
+	{
+		var repo = new Repo();
+		using (var server = new FileServer(repo.Root))
+		{
+			var target = Repo.NewTarget();
+			Repo.Installer(server.Url, target, "w_eng_core", "w_form_1040").StartInstalling();
+			AssertInstalled(target);
+
+			File.Delete(repo.Root + "w_form_1040/forms/1040.frm");
+			var installer = Repo.Installer(server.Url, Repo.NewTarget(), "w_eng_core", "w_form_1040");
+			installer.IsSilentInstall = false;
+			var done = new ManualResetEvent(false);
+			Exception error = null;
+			int lastPercent = -1;
+			installer.ProgressDelegate = (s, e) => lastPercent = e.ProgressPercentage;
+			installer.WorkerCompleteDelegate = (s, e) => { error = e.Error; done.Set(); };
+			installer.StartInstalling();
+			Assert.True(done.WaitOne(20000));
+			var webError = Assert.IsType<InstallerWebException>(error);
+			Assert.IsType<WebException>(webError.InnerException);
+			Assert.InRange(lastPercent, 0, 99);
+		}
+	}
+
+	[Fact]
+	public void AFileInUseNeedsAReboot()
+	{
+		var target = Repo.NewTarget();
+		Directory.CreateDirectory(target + "32bit");
+		using (new FileStream(target + "32bit/ProTax23.exe", FileMode.Create, FileAccess.ReadWrite, FileShare.None))
+		{
+			var installer = Repo.Installer(new Repo().Root, target, "w_eng_core");
+			installer.StartInstalling();
+			Assert.True(installer.RebootNeeded);
+		}
+	}
+
+	[Fact]
+	public void ANetworkInstallFillsTheWorkstationRepository()
+	{
+		var target = Repo.NewTarget();
+		var installer = Repo.Installer(new Repo().Root, target, "w_eng_core", "w_form_1040");
+		installer.Network = true;
+		installer.WorkStationInstallDir = target + "wkstn";
+		installer.StartInstalling();
+
+		Assert.True(File.Exists(target + "wkstn/Inst/w_eng_core.inv"));
+		Assert.Equal("w_form_1040 forms\\1040.frm", File.ReadAllText(target + "wkstn/Inst/w_form_1040/forms/1040.frm"));
+	}
+
+	[Fact]
+	public void RegistryHelperWritesAndReadsBack()
+	{
+		const string key = @"SOFTWARE\Intuit\ProSeries Test\Engine";
+		RegistryHelper.Write64bitHiveKeys(key, new RegistryHelper.SubKeyEntry("Path", "/opt/x/"), new RegistryHelper.SubKeyEntry("Context", "eval"));
+		RegistryHelper.Write32bitHiveKeys(key, "", "1", RegistryValueKind.String);
+		Assert.Equal("/opt/x/", RegistryHelper.Read64bitHiveKey(key, "Path", null));
+		Assert.Equal("1", RegistryHelper.Read64bitHiveKey(key, "", null));
+		Assert.Equal("none", RegistryHelper.Read64bitHiveKey(key + "\\Missing", "Path", "none"));
+	}
+
+	[Fact]
+	public void InternetCheckAnswersOnlyWhenTheAddressAnswers()
+	{
+		var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
+		Directory.CreateDirectory(folder);
+		File.WriteAllText(folder + "ping", "ok");
+		using (var server = new FileServer(folder))
+		{
+			Environment.SetEnvironmentVariable("InternetCheckUrl", server.Url + "ping");
+			Assert.True(CheckInternet.CheckInternetProSeries());
+		}
+		Environment.SetEnvironmentVariable("InternetCheckUrl", "http://127.0.0.1:" + Repo.FreePort() + "/");
+		Assert.False(CheckInternet.CheckInternetProSeries());
+	}
+}
