@@ -108,7 +108,7 @@ namespace ProSeriesInstaller
             if (!UpdateInstaller.Utilities.CheckInternet.CheckInternetProSeries())
             {
                ErrorHandling.ErrorDetailDialog.Show("A problem occurred during installation.",
-                     UpdateInstaller.Utilities.CheckInternet.GetHelpLink(), "", 0);
+                     UpdateInstaller.Utilities.CheckInternet.GetHelpLink(), "", System.IntPtr.Zero);
 
                // Cancelling keeps the wizard on this page.
                e.Cancel = true;

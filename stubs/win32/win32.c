@@ -9,6 +9,8 @@
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
+#include <strings.h>
+#include <sys/stat.h>
 #include <unistd.h>
 
 typedef uint16_t wchar16;
@@ -88,4 +90,188 @@ int GetFileInformationByHandleEx(intptr_t handle, int infoClass, void *info, int
 {
 	errno = fcntl((int)handle, F_GETFD) < 0 ? EBADF : 87;
 	return 0;
+}
+
+/* An ANSI (UTF-8) path with backslashes turned into '/'; the caller frees it. */
+static char *posix_path(const char *path)
+{
+	char *out = strdup(path);
+	for (char *p = out; *p; p++)
+		if (*p == '\\') *p = '/';
+	return out;
+}
+
+static char *trim(char *s)
+{
+	while (*s == ' ' || *s == '\t') s++;
+	char *end = s + strlen(s);
+	while (end > s && (end[-1] == ' ' || end[-1] == '\t' || end[-1] == '\r' || end[-1] == '\n')) *--end = 0;
+	return s;
+}
+
+/* The lines of a file, without their line ends; *count is 0 for a missing file. */
+static char **read_lines(const char *path, int *count)
+{
+	char **lines = NULL;
+	*count = 0;
+	FILE *f = fopen(path, "r");
+	if (!f) return NULL;
+	char *line = NULL;
+	size_t cap = 0;
+	while (getline(&line, &cap, f) >= 0) {
+		line[strcspn(line, "\r\n")] = 0;
+		lines = realloc(lines, sizeof *lines * (*count + 1));
+		lines[(*count)++] = strdup(line);
+	}
+	free(line);
+	fclose(f);
+	return lines;
+}
+
+static int is_section(const char *line, const char *section)
+{
+	char *copy = strdup(line), *t = trim(copy);
+	size_t n = strlen(t);
+	int match = n >= 2 && t[0] == '[' && t[n - 1] == ']' && (t[n - 1] = 0, strcasecmp(trim(t + 1), section) == 0);
+	free(copy);
+	return match;
+}
+
+static int is_any_section(const char *line)
+{
+	char *copy = strdup(line), *t = trim(copy);
+	int match = t[0] == '[';
+	free(copy);
+	return match;
+}
+
+/* The value of key when the line is "key=value", else NULL; the caller frees it. */
+static char *key_value(const char *line, const char *key)
+{
+	const char *eq = strchr(line, '=');
+	if (!eq) return NULL;
+	char *name = strndup(line, eq - line);
+	int match = strcasecmp(trim(name), key) == 0;
+	free(name);
+	if (!match) return NULL;
+	char *value = strdup(eq + 1), *t = strdup(trim(value));
+	free(value);
+	return t;
+}
+
+/* kernel32: INI files. Section and key names match without case; other lines stay. */
+int GetPrivateProfileString(const char *section, const char *key, const char *def, char *buffer, int size, const char *file)
+{
+	char *path = posix_path(file);
+	int count, in_section = 0;
+	char **lines = read_lines(path, &count);
+	const char *found = def ? def : "";
+	char *value = NULL;
+	for (int i = 0; i < count && !value; i++) {
+		if (is_any_section(lines[i])) in_section = is_section(lines[i], section);
+		else if (in_section) value = key_value(lines[i], key);
+	}
+	if (value) found = value;
+	int n = 0;
+	if (size > 0) {
+		n = strlen(found) < (size_t)size ? (int)strlen(found) : size - 1;
+		memcpy(buffer, found, n);
+		buffer[n] = 0;
+	}
+	free(value);
+	for (int i = 0; i < count; i++) free(lines[i]);
+	free(lines);
+	free(path);
+	return n;
+}
+
+/* A null value removes the key, a null key the whole section. */
+int WritePrivateProfileString(const char *section, const char *key, const char *value, const char *file)
+{
+	char *path = posix_path(file);
+	int count, in_section = 0, section_line = -1, key_line = -1, section_end = -1;
+	char **lines = read_lines(path, &count);
+	for (int i = 0; i < count; i++) {
+		if (is_any_section(lines[i])) {
+			in_section = section_line < 0 && is_section(lines[i], section);
+			if (in_section) section_line = i;
+		} else if (in_section) {
+			char *v = key ? key_value(lines[i], key) : NULL;
+			if (v && key_line < 0) key_line = i;
+			free(v);
+			if (trim(lines[i])[0]) section_end = i;
+		}
+	}
+	if (section_line >= 0 && section_end < 0) section_end = section_line;
+	FILE *f = fopen(path, "w");
+	if (!f) {
+		free(path);
+		return 0;
+	}
+	char *entry = NULL;
+	if (key && value) {
+		entry = malloc(strlen(key) + strlen(value) + 2);
+		sprintf(entry, "%s=%s", key, value);
+	}
+	for (int i = 0; i < count; i++) {
+		int skip = (i == key_line && entry == NULL) || (!key && section_line >= 0 && i >= section_line && i <= section_end);
+		if (i == key_line && entry) fprintf(f, "%s\r\n", entry);
+		else if (!skip) fprintf(f, "%s\r\n", lines[i]);
+		if (i == section_end && key_line < 0 && entry) fprintf(f, "%s\r\n", entry);
+	}
+	if (section_line < 0 && entry) fprintf(f, "[%s]\r\n%s\r\n", section, entry);
+	fclose(f);
+	free(entry);
+	for (int i = 0; i < count; i++) free(lines[i]);
+	free(lines);
+	free(path);
+	return 1;
+}
+
+/* kernel32: a symbolic link named link that points at target. */
+int CreateSymbolicLink(const wchar16 *link, const wchar16 *target, uint32_t flags)
+{
+	char *l = from_utf16(link), *t = from_utf16(target);
+	int ok = symlink(t, l) == 0;
+	free(l);
+	free(t);
+	return ok;
+}
+
+/* shell32: the common Start Menu (0x16), common Desktop (0x19) and Fonts (0x14) folders, under
+   $HOME; they are made when missing. */
+static int special_folder(int csidl, char *buffer)
+{
+	const char *name = csidl == 0x16 ? "StartMenu" : csidl == 0x19 ? "Desktop" : csidl == 0x14 ? ".fonts" : NULL;
+	const char *home = getenv("HOME");
+	if (!name || !home) return 0;
+	snprintf(buffer, 260, "%s/%s", home, name);
+	mkdir(buffer, 0755);
+	return 1;
+}
+
+int SHGetSpecialFolderPath(void *hwnd, char *buffer, int csidl, int create)
+{
+	return special_folder(csidl, buffer);
+}
+
+/* S_OK, or E_FAIL for a folder it does not know. */
+int SHGetFolderPath(void *hwnd, int csidl, void *token, int flags, char *buffer)
+{
+	return special_folder(csidl, buffer) ? 0 : (int)0x80004005;
+}
+
+/* gdi32: the number of fonts the file adds; fontconfig finds the copied file by itself. */
+int AddFontResourceW(const wchar16 *file)
+{
+	char *path = from_utf16(file);
+	int ok = access(path, R_OK) == 0;
+	free(path);
+	return ok;
+}
+
+/* user32: there is no window system to post to; the message is accepted. */
+int PostMessage(void *hwnd, uint32_t msg, void *wparam, void *lparam)
+{
+	return 1;
 }

@@ -30,9 +30,9 @@ namespace ProSeriesInstaller.ErrorHandling
             SetDialogDetails(title, message, moreDetails);
         }
 
-        public static ErrorDetailDialog Show(string title, string message, string moreDetails, IntPtr parentWindow = default(IntPtr))
+        public static ErrorDetailDialog Show(string main, string more, string detail, IntPtr WinHandle = default(IntPtr))
         {
-            var errorDetailDialog = new ErrorDetailDialog(title, message, moreDetails, parentWindow);
+            var errorDetailDialog = new ErrorDetailDialog(main, more, detail, WinHandle);
 
             errorDetailDialog.ShowDialog();
             return errorDetailDialog;
