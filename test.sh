@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 export XDG_DATA_HOME="$(mktemp -d)" LocalAppData=
 source ./env.sh
 export MONO_REGISTRY_PATH="$(mktemp -d)"
+# Telemetry that a test does not listen for goes to a closed port on this machine.
+export TrinityUrl=http://127.0.0.1:9/
 mkdir -p tests/results
 mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
 	tests/bin/Debug/Tests.dll -noshadow -xml tests/results/results.xml "$@"

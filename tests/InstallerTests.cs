@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ProSeriesInstaller;
+using Wizard.UI;
+using Xunit;
+
+// The wizard's forms share Program.context and one UI thread.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public static class Setup
+{
+	/// <summary>
+	/// A fresh context read from a Config.dat with the given lines replacing the defaults.
+	/// </summary>
+	public static string Context(params string[] lines)
+	{
+		var folder = Path.Combine(Path.GetTempPath(), "install-" + Guid.NewGuid().ToString("N")) + "/";
+		Directory.CreateDirectory(folder);
+		var config = new Dictionary<string, string>
+		{
+			{ "Title", "ProSeries Professional 2023" }, { "Target", folder + "prowin23" }, { "ProductName", "ProSeries Professional" },
+			{ "INI", "ProWin23.ini" }, { "ProductContext", "purchased" }, { "TaxYear", "2023" }, { "Repository", new Repo().Root }
+		};
+		foreach (var line in lines)
+			config[line.Split('=')[0]] = line.Split(new[] { '=' }, 2)[1];
+		File.WriteAllLines(folder + "Config.dat", config.Select(pair => pair.Key + "=" + pair.Value));
+		Program.context = new InstallContext();
+		Utilities.ReadConfig(folder + "Config.dat");
+		return folder;
+	}
+
+	public static T Find<T>(Control parent, Func<T, bool> match) where T : Control =>
+		parent.Controls.Cast<Control>().SelectMany(c => new[] { c as T }.Concat(new[] { Find(c, match) })).FirstOrDefault(c => c != null && match(c));
+
+	/// <summary>
+	/// Pumps the wizard's messages until the condition holds.
+	/// </summary>
+	public static void Pump(Func<bool> until, int seconds = 60)
+	{
+		var watch = Stopwatch.StartNew();
+		while (!until() && watch.Elapsed.TotalSeconds < seconds)
+		{
+			Application.DoEvents();
+			Thread.Sleep(20);
+		}
+		Assert.True(until(), "timed out");
+	}
+
+	public static InstallWizard ShowWizard()
+	{
+		SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+		var wizard = new InstallWizard();
+		wizard.Show();
+		Application.DoEvents();
+		return wizard;
+	}
+}
+
+public class InstallerWizardTests
+{
+	[Fact]
+	public void MockInstallWalksEveryPageAndFinishCloses()
+	{
+		var folder = Setup.Context();
+		Program.context.MockInstall = true;
+		var wizard = Setup.ShowWizard();
+		var next = Setup.Find<Button>(wizard, b => b.Text == "Next >");
+		var seen = new List<string>();
+		while (!(wizard.CurrentPage is HappyPathCompletePage))
+		{
+			var page = wizard.CurrentPage;
+			seen.Add(page.GetType().Name);
+			if (page is LicenseAgreementPage)
+			{
+				Assert.False(next.Enabled);
+				Setup.Find<CheckBox>(page, b => true).Checked = true;
+				Assert.True(next.Enabled);
+			}
+			if (page is ProgressPage)
+				Setup.Pump(() => wizard.CurrentPage != page);
+			else
+				wizard.Next();
+		}
+		Assert.Equal(new[] { "WelcomePage", "LicenseAgreementPage", "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage" }, seen);
+		Assert.Equal(new[] { "w_eng_core", "wpfba", "w_form_1040" }, Program.context.PatchInstaller.ProductList);
+		wizard.Finish();
+		Assert.Equal(DialogResult.OK, wizard.DialogResult);
+		Assert.False(wizard.Visible);
+		Assert.False(Directory.Exists(folder + "prowin23"));
+	}
+
+	[Fact]
+	public void CancelEndsTheWizardWithNothingInstalled()
+	{
+		var folder = Setup.Context();
+		var wizard = Setup.ShowWizard();
+		wizard.Next();
+		wizard.Cancel();
+		Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+		Assert.True(Program.context.Cancelled);
+		Assert.False(Directory.Exists(folder + "prowin23"));
+	}
+
+	static string[] Shown(params string[] config)
+	{
+		Setup.Context(config);
+		return Shown();
+	}
+
+	static string[] Shown() =>
+		new InstallWizard().Pages.Where(page => page.DisplayPage()).Select(page => page.GetType().Name).ToArray();
+
+	[Fact]
+	public void PagesShowAsTheirRulesSay()
+	{
+		var common = new[] { "WelcomePage", "LicenseAgreementPage" };
+		Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }), Shown());
+
+		Program.context.AdminInstall = Program.context.NetworkInstall = true;
+		Assert.Equal(common.Concat(new[] { "InstallTypePage", "ConfirmAdminPage", "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "CompletePage", "HappyPathCompletePage" }), Shown());
+
+		Assert.Equal(common.Concat(new[] { "StandAloneInstallFolderPage", "ProductSelectionPageBasic", "ProgressPage", "HappyPathCompletePage" }),
+			Shown("ProductName=ProSeries Basic", "Title=ProSeries Basic 2023"));
+
+		Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
+			Shown("ProductName=Fixed Asset Manager", "INI=famw23.ini"));
+
+		Assert.Equal(common.Concat(new[] { "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
+			Shown("Title=ProSeries Workstation 2023"));
+
+		var folder = Setup.Context("ProductContext=eval");
+		var cwd = Directory.GetCurrentDirectory();
+		try
+		{
+			Directory.SetCurrentDirectory(folder);
+			Assert.DoesNotContain("ChooseProductPage", Shown());
+			File.WriteAllText("configcore.dat", "");
+			File.WriteAllText("configbasic.dat", "");
+			Assert.Equal("ChooseProductPage", Shown()[1]);
+		}
+		finally
+		{
+			Directory.SetCurrentDirectory(cwd);
+		}
+	}
+}
+
+public class InstallerRulesTests
+{
+	[Fact]
+	public void TranslateFillsTheContextAndDropsATrailingBackslash()
+	{
+		var folder = Setup.Context();
+		var ini = new ProgramINI();
+		Assert.Equal(folder + @"prowin23\32bit\ProSeries Professional 2023 22 3 1-0-0",
+			ini.Translate(@"[Target]32bit\[ProductName] [TaxYearLong] [TaxYearShortPrior] [TaxYearMini] [Admin]-[Eval]-[Basic]\"));
+	}
+
+	[Fact]
+	public void InstallTypeAndFolderPagesRecordTheChoices()
+	{
+		var folder = Setup.Context();
+		var wizard = Setup.ShowWizard();
+		wizard.Next();
+		Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+		wizard.Next();
+		Assert.IsType<InstallTypePage>(wizard.CurrentPage);
+		Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Network").Checked = true;
+		Assert.True(Program.context.NetworkInstall);
+		Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Stand Alone").Checked = true;
+		Assert.False(Program.context.NetworkInstall);
+
+		wizard.Next();
+		Assert.IsType<StandAloneInstallFolderPage>(wizard.CurrentPage);
+		var box = Setup.Find<TextBox>(wizard.CurrentPage, b => true);
+		Assert.Equal(folder + "prowin23", box.Text);
+		box.Text = folder + "other";
+		wizard.Next();
+		Assert.Equal(folder + @"other\", Program.context.TargetDir);
+		Assert.IsType<ProductSelectionPage>(wizard.CurrentPage);
+		wizard.Close();
+	}
+}
