@@ -119,6 +119,7 @@ public class InstallerWizardTests
 	public void PagesShowAsTheirRulesSay()
 	{
 		var common = new[] { "WelcomePage", "LicenseAgreementPage" };
+		Setup.Context();
 		Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }), Shown());
 
 		Program.context.AdminInstall = Program.context.NetworkInstall = true;
