@@ -455,7 +455,7 @@ namespace ProSeriesInstaller
             #region Source ini file
             // The Installer.ini file has keys that should be placed in the program ini file
             // The internal user ini file has keys that should only be placed there if the user is an internal user
-            string[] INIFiles = new string[] { "Installer.INI", "InternalUser.INI" };
+            string[] INIFiles = new string[] { "Installer.ini", "InternalUser.ini" };
 
             // Any exception stops the remaining writes and is swallowed, so Write never reports a
             // failure to its caller.
