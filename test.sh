@@ -9,7 +9,10 @@ export MONO_REGISTRY_PATH="$(mktemp -d)"
 # Telemetry that a test does not listen for goes to a closed port on this machine.
 export TrinityUrl=http://127.0.0.1:9/
 mkdir -p tests/results
-mono "$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# Shortcuts, fonts and scheduled tasks land under a temporary home.
+export HOME="$(mktemp -d)"
+mono "$runner" \
 	tests/bin/Debug/Tests.dll -noshadow -xml tests/results/results.xml "$@"
 rc=$?
 python3 - <<'PY'

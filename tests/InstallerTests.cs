@@ -12,6 +12,28 @@ using Xunit;
 // The wizard's forms share Program.context and one UI thread.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// Runs the tests that open forms on one thread, as the program does: WinForms under Mono
+// marshals background work to the thread that first used it.
+public static class Ui
+{
+	static readonly System.Collections.Concurrent.BlockingCollection<Action> work = new System.Collections.Concurrent.BlockingCollection<Action>();
+
+	static Ui()
+	{
+		new Thread(() => { foreach (var action in work.GetConsumingEnumerable()) action(); }) { IsBackground = true }.Start();
+	}
+
+	public static void Run(Action test)
+	{
+		Exception error = null;
+		var done = new ManualResetEventSlim();
+		work.Add(() => { try { test(); } catch (Exception e) { error = e; } finally { done.Set(); } });
+		done.Wait();
+		if (error != null)
+			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
+	}
+}
+
 public static class Setup
 {
 	/// <summary>
@@ -66,44 +88,50 @@ public class InstallerWizardTests
 	[Fact]
 	public void MockInstallWalksEveryPageAndFinishCloses()
 	{
-		var folder = Setup.Context();
-		Program.context.MockInstall = true;
-		var wizard = Setup.ShowWizard();
-		var next = Setup.Find<Button>(wizard, b => b.Text == "Next >");
-		var seen = new List<string>();
-		while (!(wizard.CurrentPage is HappyPathCompletePage))
+		Ui.Run(() =>
 		{
-			var page = wizard.CurrentPage;
-			seen.Add(page.GetType().Name);
-			if (page is LicenseAgreementPage)
+			var folder = Setup.Context();
+			Program.context.MockInstall = true;
+			var wizard = Setup.ShowWizard();
+			var next = Setup.Find<Button>(wizard, b => b.Text == "Next >");
+			var seen = new List<string>();
+			while (!(wizard.CurrentPage is HappyPathCompletePage))
 			{
-				Assert.False(next.Enabled);
-				Setup.Find<CheckBox>(page, b => true).Checked = true;
-				Assert.True(next.Enabled);
+				var page = wizard.CurrentPage;
+				seen.Add(page.GetType().Name);
+				if (page is LicenseAgreementPage)
+				{
+					Assert.False(next.Enabled);
+					Setup.Find<CheckBox>(page, b => true).Checked = true;
+					Assert.True(next.Enabled);
+				}
+				if (page is ProgressPage)
+					Setup.Pump(() => wizard.CurrentPage != page);
+				else
+					wizard.Next();
 			}
-			if (page is ProgressPage)
-				Setup.Pump(() => wizard.CurrentPage != page);
-			else
-				wizard.Next();
-		}
-		Assert.Equal(new[] { "WelcomePage", "LicenseAgreementPage", "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage" }, seen);
-		Assert.Equal(new[] { "w_eng_core", "wpfba", "w_form_1040" }, Program.context.PatchInstaller.ProductList);
-		wizard.Finish();
-		Assert.Equal(DialogResult.OK, wizard.DialogResult);
-		Assert.False(wizard.Visible);
-		Assert.False(Directory.Exists(folder + "prowin23"));
+			Assert.Equal(new[] { "WelcomePage", "LicenseAgreementPage", "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage" }, seen);
+			Assert.Equal(new[] { "w_eng_core", "wpfba", "w_form_1040" }, Program.context.PatchInstaller.ProductList);
+			wizard.Finish();
+			Assert.Equal(DialogResult.OK, wizard.DialogResult);
+			Assert.False(wizard.Visible);
+			Assert.False(Directory.Exists(folder + "prowin23"));
+		});
 	}
 
 	[Fact]
 	public void CancelEndsTheWizardWithNothingInstalled()
 	{
-		var folder = Setup.Context();
-		var wizard = Setup.ShowWizard();
-		wizard.Next();
-		wizard.Cancel();
-		Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
-		Assert.True(Program.context.Cancelled);
-		Assert.False(Directory.Exists(folder + "prowin23"));
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var wizard = Setup.ShowWizard();
+			wizard.Next();
+			wizard.Cancel();
+			Assert.Equal(DialogResult.Cancel, wizard.DialogResult);
+			Assert.True(Program.context.Cancelled);
+			Assert.False(Directory.Exists(folder + "prowin23"));
+		});
 	}
 
 	static string[] Shown(params string[] config)
@@ -118,36 +146,39 @@ public class InstallerWizardTests
 	[Fact]
 	public void PagesShowAsTheirRulesSay()
 	{
-		var common = new[] { "WelcomePage", "LicenseAgreementPage" };
-		Setup.Context();
-		Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }), Shown());
-
-		Program.context.AdminInstall = Program.context.NetworkInstall = true;
-		Assert.Equal(common.Concat(new[] { "InstallTypePage", "ConfirmAdminPage", "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "CompletePage", "HappyPathCompletePage" }), Shown());
-
-		Assert.Equal(common.Concat(new[] { "StandAloneInstallFolderPage", "ProductSelectionPageBasic", "ProgressPage", "HappyPathCompletePage" }),
-			Shown("ProductName=ProSeries Basic", "Title=ProSeries Basic 2023"));
-
-		Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
-			Shown("ProductName=Fixed Asset Manager", "INI=famw23.ini"));
-
-		Assert.Equal(common.Concat(new[] { "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
-			Shown("Title=ProSeries Workstation 2023"));
-
-		var folder = Setup.Context("ProductContext=eval");
-		var cwd = Directory.GetCurrentDirectory();
-		try
+		Ui.Run(() =>
 		{
-			Directory.SetCurrentDirectory(folder);
-			Assert.DoesNotContain("ChooseProductPage", Shown());
-			File.WriteAllText("configcore.dat", "");
-			File.WriteAllText("configbasic.dat", "");
-			Assert.Equal("ChooseProductPage", Shown()[1]);
-		}
-		finally
-		{
-			Directory.SetCurrentDirectory(cwd);
-		}
+			var common = new[] { "WelcomePage", "LicenseAgreementPage" };
+			Setup.Context();
+			Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }), Shown());
+
+			Program.context.AdminInstall = Program.context.NetworkInstall = true;
+			Assert.Equal(common.Concat(new[] { "InstallTypePage", "ConfirmAdminPage", "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "CompletePage", "HappyPathCompletePage" }), Shown());
+
+			Assert.Equal(common.Concat(new[] { "StandAloneInstallFolderPage", "ProductSelectionPageBasic", "ProgressPage", "HappyPathCompletePage" }),
+				Shown("ProductName=ProSeries Basic", "Title=ProSeries Basic 2023"));
+
+			Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
+				Shown("ProductName=Fixed Asset Manager", "INI=famw23.ini"));
+
+			Assert.Equal(common.Concat(new[] { "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
+				Shown("Title=ProSeries Workstation 2023"));
+
+			var folder = Setup.Context("ProductContext=eval");
+			var cwd = Directory.GetCurrentDirectory();
+			try
+			{
+				Directory.SetCurrentDirectory(folder);
+				Assert.DoesNotContain("ChooseProductPage", Shown());
+				File.WriteAllText("configcore.dat", "");
+				File.WriteAllText("configbasic.dat", "");
+				Assert.Equal("ChooseProductPage", Shown()[1]);
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+			}
+		});
 	}
 }
 
@@ -165,25 +196,28 @@ public class InstallerRulesTests
 	[Fact]
 	public void InstallTypeAndFolderPagesRecordTheChoices()
 	{
-		var folder = Setup.Context();
-		var wizard = Setup.ShowWizard();
-		wizard.Next();
-		Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
-		wizard.Next();
-		Assert.IsType<InstallTypePage>(wizard.CurrentPage);
-		Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Network").Checked = true;
-		Assert.True(Program.context.NetworkInstall);
-		Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Stand Alone").Checked = true;
-		Assert.False(Program.context.NetworkInstall);
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var wizard = Setup.ShowWizard();
+			wizard.Next();
+			Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+			wizard.Next();
+			Assert.IsType<InstallTypePage>(wizard.CurrentPage);
+			Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Network").Checked = true;
+			Assert.True(Program.context.NetworkInstall);
+			Setup.Find<RadioButton>(wizard.CurrentPage, b => b.Text == "Stand Alone").Checked = true;
+			Assert.False(Program.context.NetworkInstall);
 
-		wizard.Next();
-		Assert.IsType<StandAloneInstallFolderPage>(wizard.CurrentPage);
-		var box = Setup.Find<TextBox>(wizard.CurrentPage, b => true);
-		Assert.Equal(folder + "prowin23", box.Text);
-		box.Text = folder + "other";
-		wizard.Next();
-		Assert.Equal(folder + @"other\", Program.context.TargetDir);
-		Assert.IsType<ProductSelectionPage>(wizard.CurrentPage);
-		wizard.Close();
+			wizard.Next();
+			Assert.IsType<StandAloneInstallFolderPage>(wizard.CurrentPage);
+			var box = Setup.Find<TextBox>(wizard.CurrentPage, b => true);
+			Assert.Equal(folder + "prowin23", box.Text);
+			box.Text = folder + "other";
+			wizard.Next();
+			Assert.Equal(folder + @"other\", Program.context.TargetDir);
+			Assert.IsType<ProductSelectionPage>(wizard.CurrentPage);
+			wizard.Close();
+		});
 	}
 }

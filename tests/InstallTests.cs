@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using ProSeriesInstaller;
+using ProSeriesInstaller.WindowsTaskScheduler;
+using UpdateInstaller;
+using Xunit;
+
+public class InstallTests
+{
+	static string TaskStatusAfterSettings(string folder)
+	{
+		new CommonInstallerController().ApplyProgramSettings(Program.context);
+		string task = new BackgroundUpdatesSetup(Program.context).GetBackgroundUpdaterTaskName();
+		return new WindowsTaskSchedulerWrapper(folder).GetStatus(task).ToString();
+	}
+
+	[Fact]
+	public void WizardInstallsTheProductsAndAppliesTheProgramSettings()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var target = folder + "prowin23\\";
+			File.WriteAllText(folder + "Installer.ini", "[Updates]\r\nAutoUpdate=1\r\n[Dirs]\r\nForms=[Target]Forms\r\n");
+			var cwd = Directory.GetCurrentDirectory();
+			try
+			{
+				Directory.SetCurrentDirectory(folder);
+				Assert.Null(Utilities.GetProSeriesInstallPath());
+				using (var service = new LoggingService())
+				{
+					var wizard = Setup.ShowWizard();
+					wizard.Next();
+					Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+					for (int page = 0; page < 4; page++)
+						wizard.Next();
+					Assert.IsType<ProgressPage>(wizard.CurrentPage);
+					Setup.Pump(() => wizard.CurrentPage is HappyPathCompletePage);
+					wizard.Close();
+					Assert.Equal("ApplyFolderSettings", (string)service.Next()["message"]);
+				}
+
+				Assert.Equal("w_eng_core 32bit\\ProTax23.exe", File.ReadAllText(target + "32bit/ProTax23.exe"));
+				Assert.True(File.Exists(target + "Updates/w_form_1040.inv"));
+				var ini = File.ReadAllText(target + "32bit/ProWin23.ini");
+				Assert.Contains("AutoUpdate=1", ini);
+				Assert.Contains("Forms=" + target + "Forms", ini);
+				Assert.Contains("UpdateAfterInstall=1", ini);
+				Assert.Contains("InstallDate=" + DateTime.Today.ToString("MM-dd-yyyy"), ini);
+				var log = File.ReadAllText(target + "Uninstall.log");
+				Assert.Contains("[initialization]", log);
+				Assert.Contains("ProductName=ProSeries Professional 2023", log);
+				Assert.Contains("[Application]", log);
+				Assert.Contains("File=" + Path.Combine(target, "core.txt"), log);
+				Assert.Contains("Reg=KeyWSub\\HKEY_LOCAL_MACHINE\\Software\\Intuit\\ProSeries Professional 2023\\Engine", log);
+				Assert.True(File.Exists(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Desktop", "ProSeries Professional 2023.lnk")));
+				Assert.True(Directory.Exists(target + "23Data/PDF"));
+
+				Assert.Equal(target, Utilities.GetProSeriesInstallPath());
+				Assert.Equal(new[] { "w_eng_core", "w_form_1040" }, Utilities.GetListOfSelectedProducts(true));
+				Assert.Equal("eReady", new WindowsTaskSchedulerWrapper(folder).GetStatus(new BackgroundUpdatesSetup(Program.context).GetBackgroundUpdaterTaskName()).ToString());
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+		});
+	}
+
+	[Fact]
+	public void BackgroundTaskIsEnabledUnlessLastYearTurnedItOff()
+	{
+		var folder = Setup.Context();
+		try
+		{
+			Assert.Equal("eReady", TaskStatusAfterSettings(folder));
+
+			var prior = folder + "prowin22\\";
+			Directory.CreateDirectory(prior + "32bit");
+			File.WriteAllText(prior + "32bit/ProWin22.ini", "[Updates]\r\nBGUpdatesUserSetting=0\r\n");
+			RegistryHelper.Write64bitHiveKeys(@"SOFTWARE\Intuit\ProSeries Professional 2022\Engine", new RegistryHelper.SubKeyEntry("Path", prior + "32bit\\"));
+			Assert.Equal("eDisabled", TaskStatusAfterSettings(folder));
+
+			File.WriteAllText(prior + "32bit/ProWin22.ini", "[Updates]\r\nBGUpdatesUserSetting=1\r\n");
+			Assert.Equal("eReady", TaskStatusAfterSettings(folder));
+		}
+		finally
+		{
+			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+		}
+	}
+}
