@@ -3,7 +3,6 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using CLSCLientLibrary;
 using FENRIZA.Selrirex.Telemetry;
@@ -21,10 +20,7 @@ public sealed class LoggingService : IDisposable
 
 	public LoggingService()
 	{
-		var probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/log/";
-		probe.Stop();
+		Url = "http://127.0.0.1:" + Repo.FreePort() + "/log/";
 		listener.Prefixes.Add(Url);
 		listener.Start();
 		new Thread(() =>
