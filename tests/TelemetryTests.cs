@@ -10,17 +10,15 @@ using FENRIZA.Selrirex.Telemetry.Interfaces;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
-// A logging service on loopback that keeps each posted event and answers with StatusCode.
-public sealed class LoggingService : IDisposable
+// An http server on a free loopback port that answers each request with the handler given.
+public sealed class LoopbackServer : IDisposable
 {
 	readonly HttpListener listener = new HttpListener();
-	readonly BlockingCollection<string> bodies = new BlockingCollection<string>();
-	public int StatusCode = 200;
 	public readonly string Url;
 
-	public LoggingService()
+	public LoopbackServer(string path, Action<HttpListenerContext> answer)
 	{
-		Url = "http://127.0.0.1:" + Repo.FreePort() + "/log/";
+		Url = "http://127.0.0.1:" + Repo.FreePort() + path;
 		listener.Prefixes.Add(Url);
 		listener.Start();
 		new Thread(() =>
@@ -30,14 +28,32 @@ public sealed class LoggingService : IDisposable
 				while (true)
 				{
 					var context = listener.GetContext();
-					bodies.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
-					context.Response.StatusCode = StatusCode;
+					answer(context);
 					context.Response.Close();
 				}
 			}
 			catch (Exception) { }
 		}) { IsBackground = true }.Start();
-		Environment.SetEnvironmentVariable("TrinityUrl", Url);
+	}
+
+	public void Dispose() => listener.Close();
+}
+
+// A logging service on loopback that keeps each posted event and answers with StatusCode.
+public sealed class LoggingService : IDisposable
+{
+	readonly BlockingCollection<string> bodies = new BlockingCollection<string>();
+	readonly LoopbackServer server;
+	public int StatusCode = 200;
+
+	public LoggingService()
+	{
+		server = new LoopbackServer("/log/", context =>
+		{
+			bodies.Add(new StreamReader(context.Request.InputStream).ReadToEnd());
+			context.Response.StatusCode = StatusCode;
+		});
+		Environment.SetEnvironmentVariable("TrinityUrl", server.Url);
 	}
 
 	public JObject Next()
@@ -46,7 +62,7 @@ public sealed class LoggingService : IDisposable
 		return (JObject)JObject.Parse(body)["event"];
 	}
 
-	public void Dispose() => listener.Close();
+	public void Dispose() => server.Dispose();
 }
 
 public class TestDataStore : IApplicationDataStore

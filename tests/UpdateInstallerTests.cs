@@ -51,37 +51,18 @@ public class Repo
 }
 
 // Serves a folder over http on loopback; a missing file answers 404.
-public sealed class FileServer : IDisposable
+public static class FileServer
 {
-	readonly HttpListener listener = new HttpListener();
-	public readonly string Url = "http://127.0.0.1:" + Repo.FreePort() + "/";
-
-	public FileServer(string folder)
+	public static LoopbackServer Serve(string folder) => new LoopbackServer("/", context =>
 	{
-		listener.Prefixes.Add(Url);
-		listener.Start();
-		new Thread(() =>
+		var path = folder + Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimStart('/'));
+		context.Response.StatusCode = File.Exists(path) ? 200 : 404;
+		if (File.Exists(path))
 		{
-			try
-			{
-				while (true)
-				{
-					var context = listener.GetContext();
-					var path = folder + Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimStart('/'));
-					context.Response.StatusCode = File.Exists(path) ? 200 : 404;
-					if (File.Exists(path))
-					{
-						var bytes = File.ReadAllBytes(path);
-						context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-					}
-					context.Response.Close();
-				}
-			}
-			catch (Exception) { }
-		}) { IsBackground = true }.Start();
-	}
-
-	public void Dispose() => listener.Close();
+			var bytes = File.ReadAllBytes(path);
+			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+		}
+	});
 }
 
 [Collection("registry")]
@@ -115,7 +96,7 @@ public class UpdateInstallerTests
 	public void InstallsFromHttpAndReportsAFailedDownloadToTheCompletion()
 	{
 		var repo = new Repo();
-		using (var server = new FileServer(repo.Root))
+		using (var server = FileServer.Serve(repo.Root))
 		{
 			var target = Repo.NewTarget();
 			Repo.Installer(server.Url, target, "w_eng_core", "w_form_1040").StartInstalling();
@@ -180,7 +161,7 @@ public class UpdateInstallerTests
 		var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
 		Directory.CreateDirectory(folder);
 		File.WriteAllText(folder + "ping", "ok");
-		using (var server = new FileServer(folder))
+		using (var server = FileServer.Serve(folder))
 		{
 			Environment.SetEnvironmentVariable("InternetCheckUrl", server.Url + "ping");
 			Assert.True(CheckInternet.CheckInternetProSeries());
