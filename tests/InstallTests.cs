@@ -71,6 +71,72 @@ public class InstallTests
 	}
 
 	[Fact]
+	public void SilentInstallPrintsItsProgressAndInstallsAsTheWizardDoes()
+	{
+		var folder = Setup.Context();
+		var target = folder + "prowin23";
+		var console = Console.Out;
+		var output = new StringWriter();
+		try
+		{
+			Console.SetOut(output);
+			new SilentInstallController(folder + "Config.dat").Install();
+			Console.SetOut(console);
+
+			Assert.Contains("70:Applying Program Settings", output.ToString());
+			Assert.EndsWith("99:" + Environment.NewLine, output.ToString());
+			Assert.True(File.Exists(target + "/32bit/ProTax23.exe"));
+			Assert.Contains("UpdateAfterInstall=1", File.ReadAllText(target + "/32bit/ProWin23.ini"));
+			Assert.Contains("[Application]", File.ReadAllText(target + "/Uninstall.log"));
+			Assert.Equal(target + "\\", Utilities.GetProSeriesInstallPath());
+			Assert.Equal("eReady", new WindowsTaskSchedulerWrapper(folder).GetStatus(new BackgroundUpdatesSetup(Program.context).GetBackgroundUpdaterTaskName()).ToString());
+		}
+		finally
+		{
+			Console.SetOut(console);
+			Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+		}
+	}
+
+	[Fact]
+	public void TaxDevInstallRunsItsStepsAndShowsTheFinishButton()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var target = folder + "prowin23/";
+			var repo = Program.context.Repository;
+			File.AppendAllLines(repo + "w_eng_core.inv", new[] { "32bit\\FAMExport.exe" });
+			File.WriteAllText(repo + "w_eng_core/32bit/FAMExport.exe", "#!/bin/sh\necho \"$@\" > registered\n");
+			System.Diagnostics.Process.Start("chmod", "+x " + repo + "w_eng_core/32bit/FAMExport.exe").WaitForExit();
+			Program.context.TDInv.AddRange(new[] { "w_eng_core", "w_form_1040" });
+			try
+			{
+				System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+				using (var progress = new TDProgress("Installing"))
+				{
+					progress.Show();
+					progress.run();
+					Assert.Equal(100, Setup.Find<ProgressBar>(progress, b => true).Value);
+					progress.ApplyProgramSettings();
+					progress.InstallEntitlementClient();
+					progress.RegisterFAMExportExe();
+					progress.ShowFinishButton();
+					Assert.True(Setup.Find<Button>(progress, b => b.Text == "Finish!").Visible);
+				}
+				Assert.True(File.Exists(target + "forms/1040.frm"));
+				Assert.Contains("InstallDate=", File.ReadAllText(target + "32bit/ProWin23.ini"));
+				Assert.Equal("/regserver", File.ReadAllText(target + "32bit/registered").Trim());
+				Assert.Equal(folder + "prowin23\\", Utilities.GetProSeriesInstallPath());
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+		});
+	}
+
+	[Fact]
 	public void BackgroundTaskIsEnabledUnlessLastYearTurnedItOff()
 	{
 		var folder = Setup.Context();

@@ -41,11 +41,6 @@ namespace ProSeriesInstaller
                                              };
         
     private bool notfinished=true;
-    /// <summary>
-    /// Captured when the form is constructed, so it is the dispatcher of the constructing thread.
-    /// The form must therefore be built on the UI thread that later calls run().
-    /// </summary>
-    Dispatcher _Dispatcher = Dispatcher.CurrentDispatcher; 
 
 
 	
@@ -136,7 +131,7 @@ namespace ProSeriesInstaller
                     Program.context.PatchInstaller.StartInstalling();
                     // run() is called on the UI thread and blocks it until the installer reports
                     // completion. Sleeping 250 ms and then pumping messages keeps the window
-                    // painting. It also lets progress callbacks marshalled through _Dispatcher get
+                    // painting. It also lets progress callbacks marshalled to the form's thread get
                     // through.
                     while (notfinished)
                     {
@@ -161,7 +156,8 @@ namespace ProSeriesInstaller
             // Invoke runs the update on the form's thread. When called from another thread, it
             // waits until that thread pumps messages, which the loop in run() does through
             // DoEvents.
-            _Dispatcher.Invoke((Action)(() => {
+            // The form's own Invoke, as Mono's WPF dispatcher lacks Invoke(Action).
+            this.Invoke((Action)(() => {
                 // Minimum and Maximum keep their defaults of 0 and 100. A percentage outside that
                 // range makes the Value setter throw.
                 TDProg1.Value = e.ProgressPercentage;
