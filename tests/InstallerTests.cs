@@ -28,7 +28,7 @@ public static class Ui
 		Exception error = null;
 		var done = new ManualResetEventSlim();
 		work.Add(() => { try { test(); } catch (Exception e) { error = e; } finally { done.Set(); } });
-		done.Wait();
+		Assert.True(done.Wait(TimeSpan.FromMinutes(3)), "the form test did not end");
 		if (error != null)
 			System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(error).Throw();
 	}
@@ -177,6 +177,69 @@ public class InstallerWizardTests
 			finally
 			{
 				Directory.SetCurrentDirectory(cwd);
+			}
+		});
+	}
+}
+
+public class ConflictingAppsTests
+{
+	/// <summary>
+	/// Runs Install.exe's Main while the handler acts on each open form of the given type.
+	/// </summary>
+	static int Main(string config, Action<Form> act)
+	{
+		EventHandler idle = (sender, e) => { foreach (var form in Application.OpenForms.Cast<Form>().ToList()) act(form); };
+		Application.Idle += idle;
+		try
+		{
+			return Program.Main(new[] { "-mock", config });
+		}
+		finally
+		{
+			Application.Idle -= idle;
+		}
+	}
+
+	[Fact]
+	public void ARunningTaxProgramHoldsTheInstallerUntilItEndsAndCancelEndsIt()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			File.Copy("/bin/sleep", folder + "protax23");
+			var running = Process.Start(folder + "protax23", "60");
+			try
+			{
+				bool wizard = false;
+				Assert.Equal(1, Main(folder + "Config.dat", form =>
+				{
+					wizard |= form is InstallWizard;
+					Setup.Find<Button>(form, b => b.Text == "Cancel Installation")?.PerformClick();
+				}));
+				Assert.False(wizard);
+
+				var listed = new List<string>();
+				Assert.Equal(0, Main(folder + "Config.dat", form =>
+				{
+					if (form is ConflictingApps apps && !running.HasExited)
+					{
+						listed.AddRange(Setup.Find<ListBox>(apps, b => true).Items.Cast<string>());
+						// Xvfb has no window manager that activates the window: the test does.
+						if (apps.Worker == null)
+							typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(apps, new object[] { EventArgs.Empty });
+						running.Kill();
+						running.WaitForExit();
+					}
+					if (form is InstallWizard)
+						form.Close();
+				}));
+				Assert.Single(listed);
+			}
+			finally
+			{
+				if (!running.HasExited)
+					running.Kill();
 			}
 		});
 	}
