@@ -159,6 +159,8 @@ namespace UpdateInstaller
                 }
             }
 
+            // A folder repository may be named without a closing separator, as "Inst" is.
+            source = Path.Combine(Repository, relative.Replace('\\', '/'));
             if (mayBeMissing && !File.Exists(source))
                 return false;
             try

@@ -49,6 +49,10 @@ namespace ProSeriesInstaller
             Program.context.ProductContext = Program.context.ProductContext ?? "";
             Program.context.UpdatesDir = Path.Combine(Program.context.TargetDir, "Updates");
             Program.context.NetworkTargetDir = Program.context.NetworkTargetDir ?? "";
+            // A workstation installs from the wkstn folder that the network install made in the
+            // shared folder.
+            if (Program.context.WorkstationInstall)
+                Program.context.NetworkTargetDir = Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(configFile))) + "\\";
             // A workstation installs from the network package, so it is a network install.
             Program.context.NetworkInstall = Program.context.WorkstationInstall;
         }
