@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using ProSeriesInstaller;
@@ -61,6 +62,110 @@ public class InstallTests
 				Assert.Equal(target, Utilities.GetProSeriesInstallPath());
 				Assert.Equal(new[] { "w_eng_core", "w_form_1040" }, Utilities.GetListOfSelectedProducts(true));
 				Assert.Equal("eReady", new WindowsTaskSchedulerWrapper(folder).GetStatus(new BackgroundUpdatesSetup(Program.context).GetBackgroundUpdaterTaskName()).ToString());
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+		});
+	}
+
+	/// <summary>
+	/// Walks the wizard from the license page through the given number of further pages, then
+	/// waits for the install to end.
+	/// </summary>
+	static void Install(int pages, Action<Wizard.UI.WizardPage> onPage)
+	{
+		var wizard = Setup.ShowWizard();
+		wizard.Next();
+		Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+		for (int page = 0; page < pages; page++)
+		{
+			wizard.Next();
+			onPage(wizard.CurrentPage);
+		}
+		Assert.IsType<ProgressPage>(wizard.CurrentPage);
+		Setup.Pump(() => !(wizard.CurrentPage is ProgressPage));
+		wizard.Close();
+	}
+
+	[Fact]
+	public void NetworkAdminInstallSharesItsDataAndBuildsTheWorkstationPackage()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var shared = folder + "shared/";
+			Program.context.AdminInstall = true;
+			File.WriteAllText(folder + "Installer.ini", "[Updates]\r\nAutoUpdate=1\r\n");
+			Directory.CreateDirectory(folder + "NET");
+			File.WriteAllText(folder + "NET/net.ini", "net");
+			var cwd = Directory.GetCurrentDirectory();
+			try
+			{
+				Directory.SetCurrentDirectory(folder);
+				Install(6, page =>
+				{
+					if (page is InstallTypePage)
+						Setup.Find<RadioButton>(page, b => b.Text == "Network").Checked = true;
+					if (page is ConfirmAdminPage)
+						Setup.Find<CheckBox>(page, b => true).Checked = true;
+					if (page is NetworkInstallFoldersPage)
+						Setup.Find<TextBox>(page, b => b.Name == "networkInstallFolderLabel").Text = shared;
+				});
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+
+			var ini = File.ReadAllText(folder + "prowin23/32bit/ProWin23.ini");
+			Assert.Contains("WorkStationID=1", ini);
+			Assert.Contains("DataDepot=" + shared.TrimEnd('/'), ini);
+			Assert.Contains("CurrYearDirectory=.\\23Data", File.ReadAllText(shared + "ProSeriesData.ini"));
+			Assert.Contains("Repository=Inst", File.ReadAllText(shared + "wkstn/Config.dat"));
+			Assert.True(File.Exists(shared + "wkstn/Installer.ini"));
+			Assert.True(File.Exists(shared + "wkstn/NET/net.ini"));
+			Assert.True(File.Exists(shared + "wkstn/Inst/w_eng_core.inv"));
+			Assert.True(Directory.Exists(shared + "23Data/PDF"));
+		});
+	}
+
+	[Fact]
+	public void WorkstationInstallTakesTheNextIdFromTheSharedFolder()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context();
+			var shared = folder + "shared/";
+			Directory.CreateDirectory(shared);
+			Directory.Move(Program.context.Repository, shared + "wkstn/");
+			Directory.CreateDirectory(shared + "wkstn/Inst");
+			foreach (var entry in new[] { "w_eng_core", "w_eng_core.inv", "w_form_1040", "w_form_1040.inv" })
+				Directory.Move(shared + "wkstn/" + entry, shared + "wkstn/Inst/" + entry);
+			File.WriteAllText(shared + "ProSeriesData.ini", "[WorkStation]\r\nWorkstationID=3\r\n");
+			File.WriteAllLines(shared + "wkstn/Config.dat", new[] { "Title=ProSeries Workstation 2023", "Target=" + folder + "ws23",
+				"ProductName=ProSeries", "INI=ProWin23.ini", "ProductContext=purchased", "TaxYear=2023", "Repository=Inst" });
+			var cwd = Directory.GetCurrentDirectory();
+			try
+			{
+				Directory.SetCurrentDirectory(shared + "wkstn");
+				Program.context = new InstallContext();
+				Utilities.ReadConfig("Config.dat");
+				var tasks = new WindowsTaskSchedulerWrapper(folder);
+				var names = new BackgroundUpdatesSetup(Program.context);
+				foreach (var id in new[] { "2", "3" })
+					tasks.CreateMinutelyTask(names.GetBackgroundUpdaterTaskName(id), "updater", 30);
+				Install(4, page => { });
+
+				var ini = File.ReadAllText(folder + "ws23/32bit/ProWin23.ini");
+				Assert.Contains("WorkStationID=4", ini);
+				Assert.Contains("DataDepot=" + shared.TrimEnd('/'), ini);
+				Assert.Contains("WorkstationID=4", File.ReadAllText(shared + "ProSeriesData.ini"));
+				Assert.True(File.Exists(folder + "ws23/core.txt"));
+				Assert.Equal(new[] { "eUnknown", "eUnknown", "eReady" }, new[] { "2", "3", "4" }.Select(id => tasks.GetStatus(names.GetBackgroundUpdaterTaskName(id)).ToString()));
 			}
 			finally
 			{
