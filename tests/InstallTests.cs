@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -172,6 +173,62 @@ public class InstallTests
 				Directory.SetCurrentDirectory(cwd);
 				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
 			}
+		});
+	}
+
+	[Fact]
+	public void BasicInstallChecksTheInternetAndNamesTheProductsTheRepositoryLacks()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context("Title=ProSeries Basic 2023", "ProductName=ProSeries Basic");
+			var listed = new List<string>();
+			EventHandler idle = (sender, e) =>
+			{
+				foreach (var dialog in Application.OpenForms.OfType<ProductsNotAvailable>().ToList())
+				{
+					listed.AddRange(Setup.Find<ListBox>(dialog, b => true).Items.Cast<string>());
+					dialog.Close();
+				}
+			};
+			using (var server = FileServer.Serve(Program.context.Repository))
+			{
+				Program.context.Repository = server.Url;
+				var wizard = Setup.ShowWizard();
+				wizard.Next();
+				Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+				wizard.Next();
+				wizard.Next();
+				var basic = Assert.IsType<ProductSelectionPageBasic>(wizard.CurrentPage);
+				Func<string, CheckBox> box = name => Setup.Find<CheckBox>(basic, b => b.Name == name);
+				Assert.Empty(basic.Controls.OfType<CheckBox>().Where(b => b.Checked));
+				box("wpmno").Checked = true;
+				box("wpcai").Checked = true;
+				Assert.True(box("wpmni").Checked);
+
+				// The error dialog is WPF, which does not run here: its stand-in throws.
+				Environment.SetEnvironmentVariable("InternetCheckUrl", "http://127.0.0.1:" + Repo.FreePort() + "/");
+				Assert.Throws<NotSupportedException>(() => wizard.Next());
+				Assert.Same(basic, wizard.CurrentPage);
+
+				Environment.SetEnvironmentVariable("InternetCheckUrl", server.Url + "w_form_1040.inv");
+				Application.Idle += idle;
+				try
+				{
+					wizard.Next();
+					Setup.Pump(() => !(wizard.CurrentPage is ProgressPage));
+				}
+				finally
+				{
+					Application.Idle -= idle;
+					Environment.SetEnvironmentVariable("InternetCheckUrl", null);
+					wizard.Close();
+					Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+				}
+			}
+			Assert.Equal(new[] { "California", "Minnesota", "Minnesota Property Tax" }, listed.OrderBy(name => name));
+			Assert.Equal(new[] { "w_eng_basic", "w_form_1040", "wpfba", "wpmno", "wpmni", "wpcai" }, Program.context.PatchInstaller.ProductList);
+			Assert.True(File.Exists(folder + "prowin23/forms/1040.frm"));
 		});
 	}
 
