@@ -233,6 +233,46 @@ public class InstallTests
 	}
 
 	[Fact]
+	public void FamNetworkInstallWritesItsSettingsAndSwitchesToNetworkMode()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context("Title=Fixed Asset Manager 2023", "ProductName=ProSeries/Fixed Asset Manager", "INI=FamW23.ini");
+			var target = folder + "prowin23/";
+			var repo = Program.context.Repository = folder + "famrepo/";
+			var files = new[] { "famw3223.exe", "Depr_sys\\strlan.x30", "Depr_sys\\index.x31" };
+			Directory.CreateDirectory(repo + "w_fixed_asset_mgr/Depr_sys");
+			File.WriteAllLines(repo + "w_fixed_asset_mgr.inv", files);
+			foreach (var file in files)
+				File.WriteAllText(repo + "w_fixed_asset_mgr/" + file.Replace('\\', '/'), file);
+			var link = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Famwin23");
+			try
+			{
+				Install(4, page =>
+				{
+					if (page is InstallTypePage)
+						Setup.Find<RadioButton>(page, b => b.Text == "Network").Checked = true;
+				});
+				Assert.Contains("NewInstall=1", File.ReadAllText(target + "famsys23.ini"));
+				Assert.Contains("WorkStationID=-1", File.ReadAllText(target + "famw23.ini"));
+				Assert.True(Directory.Exists(target + "CLIENTS"));
+				Assert.True(File.Exists(target + "Depr_sys/strnet.x30"));
+				Assert.False(File.Exists(target + "Depr_sys/strlan.x30"));
+				Assert.False(File.Exists(target + "Depr_sys/index.x31"));
+				Assert.True(File.Exists(link + "/famw3223.exe"));
+				Assert.Contains("TargetPath=" + link + "\\famw3223.exe", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Desktop", "Fixed Asset Manager 2023.lnk")));
+				Assert.Contains("Repository=Inst", File.ReadAllText(target + "wkstn/Config.dat"));
+			}
+			finally
+			{
+				if (Directory.Exists(link))
+					Directory.Delete(link);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Microsoft\Windows\CurrentVersion", false);
+			}
+		});
+	}
+
+	[Fact]
 	public void SilentInstallPrintsItsProgressAndInstallsAsTheWizardDoes()
 	{
 		var folder = Setup.Context();

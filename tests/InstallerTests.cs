@@ -158,7 +158,7 @@ public class InstallerWizardTests
 			Assert.Equal(common.Concat(new[] { "StandAloneInstallFolderPage", "ProductSelectionPageBasic", "ProgressPage", "HappyPathCompletePage" }),
 				Shown("ProductName=ProSeries Basic", "Title=ProSeries Basic 2023"));
 
-			Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
+			Assert.Equal(common.Concat(new[] { "InstallTypePage", "StandAloneInstallFolderPage", "ProgressPage", "HappyPathCompletePage" }),
 				Shown("ProductName=Fixed Asset Manager", "INI=famw23.ini"));
 
 			Assert.Equal(common.Concat(new[] { "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),

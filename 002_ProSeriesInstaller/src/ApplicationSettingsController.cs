@@ -718,10 +718,11 @@ namespace ProSeriesInstaller
             {
                 try
                 {
-                    // The whole path is lowered before the replace, so
-                    // "D:\FAM\Depr_sys\StrLan.xy0" becomes "d:\fam\depr_sys\strnet.xy0". Windows
-                    // paths are case-insensitive, so the move still lands in the same folder.
-                    string strNetFile = strLanFile.ToLower().Replace("strlan", "strnet");
+                    // Only the file name is lowered before the replace, so
+                    // "D:\FAM\Depr_sys\StrLan.xy0" becomes "D:\FAM\Depr_sys\strnet.xy0", and the
+                    // move lands in the same folder on a case-sensitive file system too.
+                    int nameStart = strLanFile.LastIndexOfAny(new[] { '\\', '/' }) + 1;
+                    string strNetFile = strLanFile.Substring(0, nameStart) + strLanFile.Substring(nameStart).ToLower().Replace("strlan", "strnet");
                     if (File.Exists(strNetFile))
                     {
                         // An existing strnet file is deleted first because File.Move throws when

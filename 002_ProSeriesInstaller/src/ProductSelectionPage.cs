@@ -43,7 +43,8 @@ namespace ProSeriesInstaller
 
         public override bool DisplayPage()
         {
-            return !(Program.context.Basic && !Program.context.Fam);
+            // Basic has its own page; FAM installs its one product.
+            return !Program.context.Basic && !Program.context.Fam;
         }
     }
 }
