@@ -273,6 +273,81 @@ public class InstallTests
 	}
 
 	[Fact]
+	public void EvaluationLoadsTheChosenEditionAndMarksItsInstall()
+	{
+		Ui.Run(() =>
+		{
+			var folder = Setup.Context("ProductContext=eval");
+			var cwd = Directory.GetCurrentDirectory();
+			try
+			{
+				Directory.SetCurrentDirectory(folder);
+				File.Copy("Config.dat", "configcore.dat");
+				File.WriteAllText("configbasic.dat", File.ReadAllText("Config.dat").Replace("ProSeries Professional", "ProSeries Basic"));
+				var wizard = Setup.ShowWizard();
+				wizard.Next();
+				var choose = Assert.IsType<ChooseProductPage>(wizard.CurrentPage);
+				Setup.Find<Button>(choose, b => b.Name == "basicButton").PerformClick();
+				Assert.True(Program.context.Basic);
+				Assert.IsType<LicenseAgreementPage>(wizard.CurrentPage);
+				wizard.Back();
+				Setup.Find<Button>(choose, b => b.Name == "coreButton").PerformClick();
+				Assert.False(Program.context.Basic);
+				Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+				for (int page = 0; page < 3; page++)
+					wizard.Next();
+				Assert.IsType<ProgressPage>(wizard.CurrentPage);
+				Setup.Pump(() => !(wizard.CurrentPage is ProgressPage));
+				wizard.Close();
+				Assert.Equal("1", RegistryHelper.Read64bitHiveKey(@"SOFTWARE\Intuit\2023 ProSeries Professional\Eval_2023", "", null));
+				Assert.Contains("TSJShowHowToEnable=0", File.ReadAllText(folder + "prowin23/32bit/ProWin23.ini"));
+			}
+			finally
+			{
+				Directory.SetCurrentDirectory(cwd);
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+		});
+	}
+
+	[Fact]
+	public void EvaluationAndFullInstallRefuseToGoOverEachOther()
+	{
+		Ui.Run(() =>
+		{
+			Func<string, bool> refused = context =>
+			{
+				Setup.Context("ProductContext=" + context);
+				var wizard = Setup.ShowWizard();
+				wizard.Next();
+				Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+				wizard.Next();
+				Assert.IsType<StandAloneInstallFolderPage>(wizard.CurrentPage);
+				bool nextEnabled = Setup.Find<Button>(wizard, b => b.Text == "Next >").Enabled;
+				wizard.Next();
+				Application.DoEvents();
+				bool ended = !wizard.Visible;
+				wizard.Dispose();
+				Assert.Equal(!nextEnabled, ended);
+				return ended;
+			};
+			try
+			{
+				RegistryHelper.Write64bitHiveKeys(@"SOFTWARE\Intuit\ProSeries Professional 2023\Engine", new RegistryHelper.SubKeyEntry("Path", "/tmp/prowin23/32bit\\"));
+				Assert.True(refused("eval"));
+				Assert.False(refused("purchased"));
+				RegistryHelper.Write64bitHiveKeys(@"SOFTWARE\Intuit\2023 ProSeries Professional\Eval_2023", "", "1", RegistryValueKind.String);
+				Assert.True(refused("purchased"));
+				Assert.False(refused("eval"));
+			}
+			finally
+			{
+				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+			}
+		});
+	}
+
+	[Fact]
 	public void SilentInstallPrintsItsProgressAndInstallsAsTheWizardDoes()
 	{
 		var folder = Setup.Context();

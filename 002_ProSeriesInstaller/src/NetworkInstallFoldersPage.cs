@@ -81,7 +81,7 @@ namespace ProSeriesInstaller
 				this.middleLabel.Text = "Please click the “Next” button to continue with the installation.";
 				this.bottomLabel.Text = "Note: If you would like to install to different folders, please click the “Cancel” button and uninstall " + Program.context.ProductName + ".  After uninstalling, you can then re-run this installation and pick new folders to install to.";
 			}
-			else if (!Program.context.Fam && this.IsProSeriesInstalled())
+			else if (!Program.context.Fam && this.IsProSeriesInstalled() && !this.IsEvalInstalled())
 			{
 				this.localChangeButton.Enabled = false;
 				this.localInstallFolderLabel.Enabled = false;

@@ -71,7 +71,7 @@ namespace ProSeriesInstaller
 				bottomLabel.Text = $"Note: If you would like to install this {Program.context.ProductName} Evaluation, please uninstall {Program.context.ProductName} first.";
 				EnableNextButton(false);
 			}
-			else if (!Program.context.Eval && IsProSeriesInstalled())
+			else if (!Program.context.Eval && IsProSeriesInstalled() && !IsEvalInstalled())
 			{
 				changeButton.Enabled = false;
 				installFolderLabel.ReadOnly = true;
