@@ -8,14 +8,16 @@ export PATH="$root/stubs/schtasks/bin:$PATH"
 export LocalAppData="${LocalAppData:-${XDG_DATA_HOME:-$HOME/.local/share}}"
 mkdir -p "$LocalAppData"
 # A display that accepts connections, else :97, started when it has no server (a left-over
-# socket is none).
+# socket is none), else any free display.
 x_up() { python3 -c "import socket,sys; socket.socket(socket.AF_UNIX).connect('/tmp/.X11-unix/X'+sys.argv[1])" "$1" 2>/dev/null; }
+x_start() {
+	local f; f="$(mktemp)"
+	Xvfb "$@" -displayfd 3 -screen 0 1280x1024x24 3>"$f" >/dev/null 2>&1 &
+	for _ in $(seq 100); do [ -s "$f" ] && break; kill -0 $! 2>/dev/null || break; sleep 0.1; done
+	[ -s "$f" ] && export DISPLAY=":$(cat "$f")"
+}
 d="${DISPLAY:-}"; d="${d%%.*}"
 if [ -z "$d" ] || ! x_up "${d#:}"; then
 	export DISPLAY=:97
-	if ! x_up 97; then
-		f="$(mktemp)"
-		Xvfb :97 -displayfd 3 -screen 0 1280x1024x24 3>"$f" >/dev/null 2>&1 &
-		for _ in $(seq 100); do [ -s "$f" ] && break; sleep 0.1; done
-	fi
+	x_up 97 || x_start :97 || x_start
 fi
