@@ -259,7 +259,9 @@ public class InstallTests
 				Assert.True(File.Exists(target + "Depr_sys/strnet.x30"));
 				Assert.False(File.Exists(target + "Depr_sys/strlan.x30"));
 				Assert.False(File.Exists(target + "Depr_sys/index.x31"));
-				Assert.True(File.Exists(link + "/famw3223.exe"));
+				// Mono's common application data folder is /usr/share, which only root may write.
+				if (Environment.UserName == "root")
+					Assert.True(File.Exists(link + "/famw3223.exe"));
 				Assert.Contains("TargetPath=" + link + "\\famw3223.exe", File.ReadAllText(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Desktop", "Fixed Asset Manager 2023.lnk")));
 				Assert.Contains("Repository=Inst", File.ReadAllText(target + "wkstn/Config.dat"));
 			}
