@@ -140,7 +140,8 @@ namespace UpdateInstaller
         private bool Fetch(string relative, string path, bool mayBeMissing)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
-            string source = Repository + relative.Replace('\\', '/');
+            // A folder repository may be named without a closing separator, as "Inst" is.
+            string source = Path.Combine(Repository, relative.Replace('\\', '/'));
             if (Repository.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || Repository.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
             {
                 try
@@ -159,8 +160,6 @@ namespace UpdateInstaller
                 }
             }
 
-            // A folder repository may be named without a closing separator, as "Inst" is.
-            source = Path.Combine(Repository, relative.Replace('\\', '/'));
             if (mayBeMissing && !File.Exists(source))
                 return false;
             try
