@@ -26,10 +26,8 @@ public class InstallTests
 			var folder = Setup.Context();
 			var target = folder + "prowin23\\";
 			File.WriteAllText(folder + "Installer.ini", "[Updates]\r\nAutoUpdate=1\r\n[Dirs]\r\nForms=[Target]Forms\r\n");
-			var cwd = Directory.GetCurrentDirectory();
-			try
+			Setup.InFolder(folder, () =>
 			{
-				Directory.SetCurrentDirectory(folder);
 				Assert.Null(Utilities.GetProSeriesInstallPath());
 				using (var service = new LoggingService())
 				{
@@ -63,23 +61,26 @@ public class InstallTests
 				Assert.Equal(target, Utilities.GetProSeriesInstallPath());
 				Assert.Equal(new[] { "w_eng_core", "w_form_1040" }, Utilities.GetListOfSelectedProducts(true));
 				Assert.Equal("eReady", new WindowsTaskSchedulerWrapper(folder).GetStatus(new BackgroundUpdatesSetup(Program.context).GetBackgroundUpdaterTaskName()).ToString());
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
-			}
+			});
 		});
 	}
 
 	/// <summary>
-	/// Walks the wizard from the license page through the given number of further pages, then
-	/// waits for the install to end.
+	/// Shows the wizard and installs from its license page, the page after the welcome.
 	/// </summary>
 	static void Install(int pages, Action<Wizard.UI.WizardPage> onPage)
 	{
 		var wizard = Setup.ShowWizard();
 		wizard.Next();
+		Install(wizard, pages, onPage);
+	}
+
+	/// <summary>
+	/// Accepts the license on the current page, walks the given number of further pages, then
+	/// waits for the install to end.
+	/// </summary>
+	static void Install(InstallWizard wizard, int pages, Action<Wizard.UI.WizardPage> onPage)
+	{
 		Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
 		for (int page = 0; page < pages; page++)
 		{
@@ -102,10 +103,8 @@ public class InstallTests
 			File.WriteAllText(folder + "Installer.ini", "[Updates]\r\nAutoUpdate=1\r\n");
 			Directory.CreateDirectory(folder + "NET");
 			File.WriteAllText(folder + "NET/net.ini", "net");
-			var cwd = Directory.GetCurrentDirectory();
-			try
+			Setup.InFolder(folder, () =>
 			{
-				Directory.SetCurrentDirectory(folder);
 				Install(6, page =>
 				{
 					if (page is InstallTypePage)
@@ -115,12 +114,7 @@ public class InstallTests
 					if (page is NetworkInstallFoldersPage)
 						Setup.Find<TextBox>(page, b => b.Name == "networkInstallFolderLabel").Text = shared;
 				});
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
-			}
+			});
 
 			var ini = File.ReadAllText(folder + "prowin23/32bit/ProWin23.ini");
 			Assert.Contains("WorkStationID=1", ini);
@@ -149,10 +143,8 @@ public class InstallTests
 			File.WriteAllText(shared + "ProSeriesData.ini", "[WorkStation]\r\nWorkstationID=3\r\n");
 			File.WriteAllLines(shared + "wkstn/Config.dat", new[] { "Title=ProSeries Workstation 2023", "Target=" + folder + "ws23",
 				"ProductName=ProSeries", "INI=ProWin23.ini", "ProductContext=purchased", "TaxYear=2023", "Repository=Inst" });
-			var cwd = Directory.GetCurrentDirectory();
-			try
+			Setup.InFolder(shared + "wkstn", () =>
 			{
-				Directory.SetCurrentDirectory(shared + "wkstn");
 				Program.context = new InstallContext();
 				Utilities.ReadConfig("Config.dat");
 				var tasks = new WindowsTaskSchedulerWrapper(folder);
@@ -167,12 +159,7 @@ public class InstallTests
 				Assert.Contains("WorkstationID=4", File.ReadAllText(shared + "ProSeriesData.ini"));
 				Assert.True(File.Exists(folder + "ws23/core.txt"));
 				Assert.Equal(new[] { "eUnknown", "eUnknown", "eReady" }, new[] { "2", "3", "4" }.Select(id => tasks.GetStatus(names.GetBackgroundUpdaterTaskName(id)).ToString()));
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
-			}
+			});
 		});
 	}
 
@@ -280,10 +267,8 @@ public class InstallTests
 		Ui.Run(() =>
 		{
 			var folder = Setup.Context("ProductContext=eval");
-			var cwd = Directory.GetCurrentDirectory();
-			try
+			Setup.InFolder(folder, () =>
 			{
-				Directory.SetCurrentDirectory(folder);
 				File.Copy("Config.dat", "configcore.dat");
 				File.WriteAllText("configbasic.dat", File.ReadAllText("Config.dat").Replace("ProSeries Professional", "ProSeries Basic"));
 				var wizard = Setup.ShowWizard();
@@ -295,20 +280,10 @@ public class InstallTests
 				wizard.Back();
 				Setup.Find<Button>(choose, b => b.Name == "coreButton").PerformClick();
 				Assert.False(Program.context.Basic);
-				Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
-				for (int page = 0; page < 3; page++)
-					wizard.Next();
-				Assert.IsType<ProgressPage>(wizard.CurrentPage);
-				Setup.Pump(() => !(wizard.CurrentPage is ProgressPage));
-				wizard.Close();
+				Install(wizard, 3, page => { });
 				Assert.Equal("1", RegistryHelper.Read64bitHiveKey(@"SOFTWARE\Intuit\2023 ProSeries Professional\Eval_2023", "", null));
 				Assert.Contains("TSJShowHowToEnable=0", File.ReadAllText(folder + "prowin23/32bit/ProWin23.ini"));
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-				Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
-			}
+			});
 		});
 	}
 

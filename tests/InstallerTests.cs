@@ -73,6 +73,25 @@ public static class Setup
 		Assert.True(until(), "timed out");
 	}
 
+	/// <summary>
+	/// Runs the body in the folder, as the installer runs beside its files, then removes the
+	/// program's registry keys.
+	/// </summary>
+	public static void InFolder(string folder, Action body)
+	{
+		var cwd = Directory.GetCurrentDirectory();
+		try
+		{
+			Directory.SetCurrentDirectory(folder);
+			body();
+		}
+		finally
+		{
+			Directory.SetCurrentDirectory(cwd);
+			Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Intuit", false);
+		}
+	}
+
 	public static InstallWizard ShowWizard()
 	{
 		SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
@@ -164,20 +183,13 @@ public class InstallerWizardTests
 			Assert.Equal(common.Concat(new[] { "NameWorkstationPage", "NetworkInstallFoldersPage", "ProductSelectionPage", "ProgressPage", "HappyPathCompletePage" }),
 				Shown("Title=ProSeries Workstation 2023"));
 
-			var folder = Setup.Context("ProductContext=eval");
-			var cwd = Directory.GetCurrentDirectory();
-			try
+			Setup.InFolder(Setup.Context("ProductContext=eval"), () =>
 			{
-				Directory.SetCurrentDirectory(folder);
 				Assert.DoesNotContain("ChooseProductPage", Shown());
 				File.WriteAllText("configcore.dat", "");
 				File.WriteAllText("configbasic.dat", "");
 				Assert.Equal("ChooseProductPage", Shown()[1]);
-			}
-			finally
-			{
-				Directory.SetCurrentDirectory(cwd);
-			}
+			});
 		});
 	}
 }
