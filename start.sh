@@ -3,4 +3,6 @@
 #   ./start.sh [-AI] [-silent] [-mock] [-td name...] [config file]
 here="$(cd "$(dirname "$0")" && pwd)"
 source "$here/env.sh"
-exec mono "$here/002_ProSeriesInstaller/bin/Debug/Install.exe" "$@"
+# The Install.exe of the current folder (an installer folder, a workstation package) when there is one.
+exe="$here/002_ProSeriesInstaller/bin/Debug/Install.exe"; [ -f Install.exe ] && exe="$PWD/Install.exe"
+exec mono "$exe" "$@"

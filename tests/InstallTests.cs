@@ -103,6 +103,12 @@ public class InstallTests
 			File.WriteAllText(folder + "Installer.ini", "[Updates]\r\nAutoUpdate=1\r\n");
 			Directory.CreateDirectory(folder + "NET");
 			File.WriteAllText(folder + "NET/net.ini", "net");
+			// The installer runs beside its own files: Install.exe and the assemblies it loads.
+			var bin = Path.GetDirectoryName(typeof(Program).Assembly.Location);
+			var files = typeof(Program).Assembly.GetReferencedAssemblies().Select(name => name.Name + ".dll")
+				.Where(file => File.Exists(Path.Combine(bin, file))).Concat(new[] { "Install.exe" }).ToList();
+			foreach (var file in files)
+				File.Copy(Path.Combine(bin, file), folder + file);
 			Setup.InFolder(folder, () =>
 			{
 				Install(6, page =>
@@ -122,6 +128,7 @@ public class InstallTests
 			Assert.Contains("CurrYearDirectory=.\\23Data", File.ReadAllText(shared + "ProSeriesData.ini"));
 			Assert.Contains("Repository=Inst", File.ReadAllText(shared + "wkstn/Config.dat"));
 			Assert.True(File.Exists(shared + "wkstn/Installer.ini"));
+			Assert.Empty(files.Where(file => !File.Exists(shared + "wkstn/" + file)));
 			Assert.True(File.Exists(shared + "wkstn/NET/net.ini"));
 			Assert.True(File.Exists(shared + "wkstn/Inst/w_eng_core.inv"));
 			Assert.True(Directory.Exists(shared + "23Data/PDF"));

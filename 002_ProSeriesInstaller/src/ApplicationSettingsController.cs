@@ -65,6 +65,8 @@ namespace ProSeriesInstaller
             "Newtonsoft.Json.dll",
             "FENRIZA.Selrirex.RemoteConfiguration.dll",
             "FENRIZA.Selrirex.Telemetry.dll",
+            "Interop.IWshRuntimeLibrary.dll",
+            "QBCloser.dll",
             "LSCMetrics.xml"
         };
         #endregion
