@@ -38,6 +38,8 @@ public class InstallTests
 						wizard.Next();
 					Assert.IsType<ProgressPage>(wizard.CurrentPage);
 					Setup.Pump(() => wizard.CurrentPage is HappyPathCompletePage);
+					var finish = Setup.Find<Button>(wizard, b => b.Text == "Launch ProSeries Now");
+					Assert.True(finish.Width >= TextRenderer.MeasureText(finish.Text, finish.Font).Width);
 					wizard.Close();
 					Assert.Equal("ApplyFolderSettings", (string)service.Next()["message"]);
 				}

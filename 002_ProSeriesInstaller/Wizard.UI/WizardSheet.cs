@@ -18,13 +18,13 @@ namespace Wizard.UI
         private readonly Label statusLabel = new Label { AutoSize = true, Location = new Point(10, 14) };
         private readonly Button backButton = new Button { Text = "< Back", Size = new Size(90, 26) };
         private readonly Button nextButton = new Button { Text = "Next >", Size = new Size(90, 26) };
-        private readonly Button finishButton = new Button { Text = "Finish", Size = new Size(90, 26), Visible = false };
+        private readonly Button finishButton = new Button { Text = "Finish", MinimumSize = new Size(90, 26), AutoSize = true, Visible = false };
         private readonly Button cancelButton = new Button { Text = "Cancel", Size = new Size(90, 26) };
         private WizardPage current;
 
         public WizardSheet()
         {
-            var flow = new FlowLayoutPanel { Dock = DockStyle.Right, FlowDirection = FlowDirection.RightToLeft, Width = 420, Padding = new Padding(0, 8, 6, 0) };
+            var flow = new FlowLayoutPanel { Dock = DockStyle.Right, FlowDirection = FlowDirection.RightToLeft, AutoSize = true, WrapContents = false, Padding = new Padding(0, 8, 6, 0) };
             flow.Controls.AddRange(new Control[] { cancelButton, finishButton, nextButton, backButton });
             buttons.Controls.Add(flow);
             buttons.Controls.Add(statusLabel);
