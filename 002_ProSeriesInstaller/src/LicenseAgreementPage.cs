@@ -1,6 +1,5 @@
+using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
 using Wizard.UI;
 
 namespace ProSeriesInstaller
@@ -8,26 +7,27 @@ namespace ProSeriesInstaller
     /// <summary>
     /// Next is enabled only while the license is accepted.
     /// </summary>
-    public class LicenseAgreementPage : InternalWizardPage
+    public partial class LicenseAgreementPage : InternalWizardPage
     {
-        private readonly TextBox licenseText = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Location = new Point(20, 10), Size = new Size(740, 420) };
-        private readonly CheckBox acceptBox = new CheckBox { Text = "I accept the terms of the license agreement", Location = new Point(20, 440), AutoSize = true, Name = "acceptBox" };
-
         public LicenseAgreementPage()
         {
-            Name = "LicenseAgreementPage";
-            licenseText.Text = Properties.Resources.license;
-            Controls.Add(licenseText);
-            Controls.Add(acceptBox);
-            acceptBox.CheckedChanged += (sender, e) => EnableNextButton(acceptBox.Checked);
-            SetActive += LicenseAgreementPage_SetActive;
-            QueryCancel += (sender, e) => Program.context.Cancelled = true;
+            InitializeComponent();
         }
 
         private void LicenseAgreementPage_SetActive(object sender, CancelEventArgs e)
         {
             PageTitle = "License agreement";
             Caption = Program.context.StandardCaption;
+            EnableNextButton(acceptBox.Checked);
+        }
+
+        private void LicenseAgreementPage_QueryCancel(object sender, CancelEventArgs e)
+        {
+            Program.context.Cancelled = true;
+        }
+
+        private void acceptBox_CheckedChanged(object sender, EventArgs e)
+        {
             EnableNextButton(acceptBox.Checked);
         }
     }

@@ -1,8 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.Drawing;
-using System.Windows.Forms;
-using Wizard.Controls;
 using Wizard.UI;
 
 namespace ProSeriesInstaller
@@ -10,21 +7,11 @@ namespace ProSeriesInstaller
     /// <summary>
     /// The name of this workstation, for network installs.
     /// </summary>
-    public class NameWorkstationPage : InternalWizardPage
+    public partial class NameWorkstationPage : InternalWizardPage
     {
-        private readonly TextBox nameBox = new TextBox { Location = new Point(20, 40), Size = new Size(300, 23), Name = "nameBox" };
-        private readonly MoreInfo moreInfo = new MoreInfo { Location = new Point(20, 75), AutoSize = true };
-
         public NameWorkstationPage()
         {
-            Name = "NameWorkstationPage";
-            Controls.Add(new ProSeriesLabel { Text = "Workstation name:", Location = new Point(20, 15), AutoSize = true });
-            Controls.Add(nameBox);
-            Controls.Add(moreInfo);
-            nameBox.TextChanged += (sender, e) => EnableNextButton(nameBox.Text.Trim().Length > 0);
-            SetActive += NameWorkstationPage_SetActive;
-            WizardNext += (sender, e) => Program.context.WorkstationName = nameBox.Text.Trim();
-            QueryCancel += (sender, e) => Program.context.Cancelled = true;
+            InitializeComponent();
         }
 
         private void NameWorkstationPage_SetActive(object sender, CancelEventArgs e)
@@ -34,6 +21,21 @@ namespace ProSeriesInstaller
             moreInfo.HelpContent = Properties.Resources.name_this_user_workstation;
             if (nameBox.Text.Length == 0)
                 nameBox.Text = Program.context.WorkstationName ?? Environment.MachineName;
+            EnableNextButton(nameBox.Text.Trim().Length > 0);
+        }
+
+        private void NameWorkstationPage_WizardNext(object sender, WizardPageEventArgs e)
+        {
+            Program.context.WorkstationName = nameBox.Text.Trim();
+        }
+
+        private void NameWorkstationPage_QueryCancel(object sender, CancelEventArgs e)
+        {
+            Program.context.Cancelled = true;
+        }
+
+        private void nameBox_TextChanged(object sender, EventArgs e)
+        {
             EnableNextButton(nameBox.Text.Trim().Length > 0);
         }
 

@@ -1,8 +1,6 @@
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Wizard.Controls;
 using Wizard.UI;
 
 namespace ProSeriesInstaller
@@ -10,22 +8,11 @@ namespace ProSeriesInstaller
     /// <summary>
     /// The professional edition's product selection; each check box is named by its product code.
     /// </summary>
-    public class ProductSelectionPage : InternalWizardPage
+    public partial class ProductSelectionPage : InternalWizardPage
     {
         public ProductSelectionPage()
         {
-            Name = "ProductSelectionPage";
-            var products = new ProductCollection();
-            Controls.Add(new ProSeriesLabel { Text = Properties.Resources.ProductSelectionInstruct, Location = new Point(20, 10), AutoSize = true });
-            int top = 40;
-            foreach (string code in new[] { "w_form_1040", "w_form_1065" })
-            {
-                Controls.Add(new CheckBox { Name = code, Text = products[code], Checked = code == "w_form_1040", Location = new Point(20, top), AutoSize = true });
-                top += 30;
-            }
-            SetActive += ProductSelectionPage_SetActive;
-            WizardNext += ProductSelectionPage_WizardNext;
-            QueryCancel += (sender, e) => Program.context.Cancelled = true;
+            InitializeComponent();
         }
 
         private void ProductSelectionPage_SetActive(object sender, CancelEventArgs e)
@@ -39,6 +26,11 @@ namespace ProSeriesInstaller
             var products = new[] { "w_eng_core" + (Program.context.Debug ? "_debug" : ""), "wpfba" }
                 .Concat(Controls.OfType<CheckBox>().Where(box => box.Checked).Select(box => box.Name));
             Program.context.PatchInstaller.ProductList = products.ToArray();
+        }
+
+        private void ProductSelectionPage_QueryCancel(object sender, CancelEventArgs e)
+        {
+            Program.context.Cancelled = true;
         }
 
         public override bool DisplayPage()

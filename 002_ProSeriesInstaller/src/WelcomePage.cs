@@ -1,19 +1,13 @@
 using System.ComponentModel;
-using System.Drawing;
-using Wizard.Controls;
 using Wizard.UI;
 
 namespace ProSeriesInstaller
 {
-    public class WelcomePage : ExternalWizardPage
+    public partial class WelcomePage : ExternalWizardPage
     {
-        private readonly ProSeriesLabel welcomeLabel = new ProSeriesLabel { Location = new Point(190, 30), Size = new Size(560, 200), Font = new Font("Segoe UI", 12F) };
-
         public WelcomePage()
         {
-            Name = "WelcomePage";
-            Controls.Add(welcomeLabel);
-            SetActive += WelcomePage_SetActive;
+            InitializeComponent();
         }
 
         private void WelcomePage_SetActive(object sender, CancelEventArgs e)
