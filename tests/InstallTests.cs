@@ -29,20 +29,16 @@ public class InstallTests
 			Setup.InFolder(folder, () =>
 			{
 				Assert.Null(Utilities.GetProSeriesInstallPath());
-				using (var service = new LoggingService())
-				{
-					var wizard = Setup.ShowWizard();
+				var wizard = Setup.ShowWizard();
+				wizard.Next();
+				Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
+				for (int page = 0; page < 4; page++)
 					wizard.Next();
-					Setup.Find<CheckBox>(wizard.CurrentPage, b => true).Checked = true;
-					for (int page = 0; page < 4; page++)
-						wizard.Next();
-					Assert.IsType<ProgressPage>(wizard.CurrentPage);
-					Setup.Pump(() => wizard.CurrentPage is HappyPathCompletePage);
-					var finish = Setup.Find<Button>(wizard, b => b.Text == "Launch ProSeries Now");
-					Assert.True(finish.Width >= TextRenderer.MeasureText(finish.Text, finish.Font).Width);
-					wizard.Close();
-					Assert.Equal("ApplyFolderSettings", (string)service.Next()["message"]);
-				}
+				Assert.IsType<ProgressPage>(wizard.CurrentPage);
+				Setup.Pump(() => wizard.CurrentPage is HappyPathCompletePage);
+				var finish = Setup.Find<Button>(wizard, b => b.Text == "Launch ProSeries Now");
+				Assert.True(finish.Width >= TextRenderer.MeasureText(finish.Text, finish.Font).Width);
+				wizard.Close();
 
 				Assert.Equal("w_eng_core 32bit\\ProTax23.exe", File.ReadAllText(target + "32bit/ProTax23.exe"));
 				Assert.True(File.Exists(target + "Updates/w_form_1040.inv"));

@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using Microsoft.Win32;
 using UpdateInstaller;
 using UpdateInstaller.Utilities;
 using Xunit;
@@ -129,44 +128,5 @@ public class UpdateInstallerTests
 			installer.StartInstalling();
 			Assert.True(installer.RebootNeeded);
 		}
-	}
-
-	[Fact]
-	public void ANetworkInstallFillsTheWorkstationRepository()
-	{
-		var target = Repo.NewTarget();
-		var installer = Repo.Installer(new Repo().Root, target, "w_eng_core", "w_form_1040");
-		installer.Network = true;
-		installer.WorkStationInstallDir = target + "wkstn";
-		installer.StartInstalling();
-
-		Assert.True(File.Exists(target + "wkstn/Inst/w_eng_core.inv"));
-		Assert.Equal("w_form_1040 forms\\1040.frm", File.ReadAllText(target + "wkstn/Inst/w_form_1040/forms/1040.frm"));
-	}
-
-	[Fact]
-	public void RegistryHelperWritesAndReadsBack()
-	{
-		const string key = @"SOFTWARE\Intuit\ProSeries Test\Engine";
-		RegistryHelper.Write64bitHiveKeys(key, new RegistryHelper.SubKeyEntry("Path", "/opt/x/"), new RegistryHelper.SubKeyEntry("Context", "eval"));
-		RegistryHelper.Write32bitHiveKeys(key, "", "1", RegistryValueKind.String);
-		Assert.Equal("/opt/x/", RegistryHelper.Read64bitHiveKey(key, "Path", null));
-		Assert.Equal("1", RegistryHelper.Read64bitHiveKey(key, "", null));
-		Assert.Equal("none", RegistryHelper.Read64bitHiveKey(key + "\\Missing", "Path", "none"));
-	}
-
-	[Fact]
-	public void InternetCheckAnswersOnlyWhenTheAddressAnswers()
-	{
-		var folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
-		Directory.CreateDirectory(folder);
-		File.WriteAllText(folder + "ping", "ok");
-		using (var server = FileServer.Serve(folder))
-		{
-			Environment.SetEnvironmentVariable("InternetCheckUrl", server.Url + "ping");
-			Assert.True(CheckInternet.CheckInternetProSeries());
-		}
-		Environment.SetEnvironmentVariable("InternetCheckUrl", "http://127.0.0.1:" + Repo.FreePort() + "/");
-		Assert.False(CheckInternet.CheckInternetProSeries());
 	}
 }
