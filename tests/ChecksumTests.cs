@@ -34,6 +34,31 @@ public class ChecksumTests
 	}
 
 	[Fact]
+	public void FolderHashIsTheSameUnderAnotherCultureAndFromARelativePath()
+	{
+		var dir = NewFolder();
+		File.WriteAllText(Path.Combine(dir, "aa.txt"), "danish");
+		var expected = Checksum.ComputeMD5Hash(dir);
+		var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+		var cwd = Directory.GetCurrentDirectory();
+		try
+		{
+			// Danish sorts "aa" after "z".
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");
+			Assert.Equal(expected, Checksum.ComputeMD5Hash(dir));
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+
+			Directory.SetCurrentDirectory(Path.GetDirectoryName(dir));
+			Assert.Equal(expected, Checksum.ComputeMD5Hash(Path.GetFileName(dir)));
+		}
+		finally
+		{
+			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			Directory.SetCurrentDirectory(cwd);
+		}
+	}
+
+	[Fact]
 	public void PathThatIsNeitherFileNorFolderGivesEmpty()
 	{
 		Assert.Equal("", Checksum.ComputeMD5Hash(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))));

@@ -46,7 +46,7 @@ namespace Intuit.Applications.ProSeries.Checksum
 
 		private static int Compare(string a, string b)
 		{
-			return string.Compare(a, b);
+			return string.Compare(a, b, StringComparison.InvariantCulture);
 		}
 
 		public static string ComputeMD5Hash(string srcPath)
@@ -54,13 +54,15 @@ namespace Intuit.Applications.ProSeries.Checksum
 			try
 			{
 				string[] files = null;
+				// A relative folder is made absolute first: the enumerated paths then need no base.
+				srcPath = Path.GetFullPath(srcPath);
 
 				if (Directory.Exists(srcPath))
 				{
 					files = Directory.GetFiles(srcPath, "*", SearchOption.AllDirectories);
-					// Ordinal-insensitive culture comparison gives a fixed file order, and the
-					// hash depends on that order because paths and contents are fed into one MD5
-					// stream.
+					// The invariant culture's comparison gives the same file order on every machine,
+					// and the hash depends on that order because paths and contents are fed into one
+					// MD5 stream.
 					Array.Sort(files, new Comparison<string>(Checksum.Compare));
 				}
 				else if (File.Exists(srcPath))
