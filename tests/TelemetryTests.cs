@@ -158,8 +158,26 @@ public class TelemetryTests
 			new ServerInfo().ReportServerProtocolDetailsToServiceAsync();
 			var e = service.Next();
 			Assert.Equal("serverinfo", (string)e["message"]);
-			Assert.Equal("Network", (string)e["payload"]["datapathtype"]);
-			Assert.Equal("NoError", (string)e["payload"]["windowserror"]);
+			// A folder that is not remote has no remote protocol: Windows answers
+			// ERROR_INVALID_PARAMETER.
+			Assert.Null(e["payload"]["datapathtype"]);
+			Assert.Equal("87", (string)e["payload"]["windowserror"]);
+		}
+	}
+
+	[Fact]
+	public void RemoteProtocolQueryUsesTheNativeStructureSize()
+	{
+		var dir = new DirectoryInfo(TestDataStore.DataPath);
+		Assert.Equal(0, dir.OpenDirectory());
+		try
+		{
+			dir.TryGetRemoteProtocolInformation(out var info);
+			Assert.Equal(116, info.StructureSize);
+		}
+		finally
+		{
+			dir.CloseDirectory();
 		}
 	}
 

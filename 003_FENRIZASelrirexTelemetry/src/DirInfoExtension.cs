@@ -53,6 +53,7 @@ namespace FENRIZA.Selrirex.Telemetry
         {
             // 0x0d is the FileRemoteProtocolInfo value of FILE_INFO_BY_HANDLE_CLASS.
             const int FileRemoteProtocolInfo = 0x0d;
+            int iError = 0;
             info = new FILE_REMOTE_PROTOCOL_INFORMATION();
             if (g_handle != NativeMethods.INVALID_HANDLE_VALUE)
             {
@@ -65,17 +66,17 @@ namespace FENRIZA.Selrirex.Telemetry
                 info.StructureSize = (ushort)Marshal.SizeOf(info);
                 if (NativeMethods.GetFileInformationByHandleEx(g_handle, FileRemoteProtocolInfo, ref info, info.StructureSize) == 0)
                 {
-                    Marshal.GetLastWin32Error();
+                    iError = Marshal.GetLastWin32Error();
                 }
             }
             else
             {
-                Marshal.GetLastWin32Error();
+                iError = Marshal.GetLastWin32Error();
             }
 
-            // Always returns 0; after a failed query only version and size are set and the
-            // protocol fields stay zero.
-            return 0;
+            // After a failed query the Win32 error is returned; only version and size are set and
+            // the protocol fields stay zero.
+            return iError;
         }
 
         /// <summary>
@@ -86,7 +87,7 @@ namespace FENRIZA.Selrirex.Telemetry
             string filePath = "";
             int iError = 0;
             if (g_handle != NativeMethods.INVALID_HANDLE_VALUE)        
-                filePath = NativeWrapped.GetFinalPathNameByHandle(g_handle, iError);
+                filePath = NativeWrapped.GetFinalPathNameByHandle(g_handle, ref iError);
             return filePath;
         }
 
@@ -129,7 +130,7 @@ namespace FENRIZA.Selrirex.Telemetry
         public UInt16 ProtocolRevision;
 
         public UInt16 Reserved;
-        public Int64 Flags;
+        public UInt32 Flags;
 
         [MarshalAsAttribute(UnmanagedType.ByValArray, SizeConst = 8)]
         public int[] GenericReserved;
@@ -184,7 +185,7 @@ namespace FENRIZA.Selrirex.Telemetry
             return str;
         }
 
-        public static string GetFinalPathNameByHandle(nint hFile, int iError, int flags = 0)
+        public static string GetFinalPathNameByHandle(nint hFile, ref int iError, int flags = 0)
         {
             // Holds up to 10000 characters; a longer path makes the call return the required size
             // instead of the path.

@@ -89,14 +89,17 @@ namespace FENRIZA.Selrirex.Telemetry
                                      AND NOT PNPDeviceID LIKE 'ROOT\\%'";
             try
             {
-                searcher = new ManagementObjectSearcher(query);
-                // With several matches the lowest adapter Index wins, so the choice is repeatable;
-                // no match yields null.
-                activeNetwork = searcher.Get()
-                    .Cast<ManagementObject>()
-                    .OrderBy(adapter => Convert.ToUInt32(adapter.Properties["Index"].Value))
-                    .ToList()
-                    .FirstOrDefault();
+                using (searcher = new ManagementObjectSearcher(query))
+                using (ManagementObjectCollection adapters = searcher.Get())
+                {
+                    // With several matches the lowest adapter Index wins, so the choice is
+                    // repeatable; no match yields null.
+                    activeNetwork = adapters
+                        .Cast<ManagementObject>()
+                        .OrderBy(adapter => Convert.ToUInt32(adapter.Properties["Index"].Value))
+                        .ToList()
+                        .FirstOrDefault();
+                }
             }
             catch (Exception ex)
             {
@@ -222,12 +225,17 @@ namespace FENRIZA.Selrirex.Telemetry
             }
             catch (Exception ex)
             {
+                // A failed copy has no speed: the caller reports "NA".
                 LogError("Error while copying file from network folder", ex);
+                throw;
+            }
+            finally
+            {
+                stopwatch.Stop();
+                File.Delete(networkFile);
+                File.Delete(localFile);
             }
 
-            stopwatch.Stop();
-            File.Delete(networkFile);
-            File.Delete(localFile);
             return stopwatch.Elapsed;
         }
 
@@ -285,7 +293,7 @@ namespace FENRIZA.Selrirex.Telemetry
         private static void LogError(string msg, Exception ex)
         {
             ILogger logger = Factory.GetInstance<ILogger>();
-            logger.LogError("{0}{1}", msg, ex.ToString());
+            logger.LogError("NETWORKINFO", "{0}{1}", msg, ex.ToString());
         }
 
         #endregion

@@ -146,7 +146,7 @@ namespace FENRIZA.Selrirex.Telemetry
         private static void LogError(string msg, Exception ex)
         {
             ILogger logger = Factory.GetInstance<ILogger>();
-            logger.LogError("{0}{1}", msg, ex.ToString());
+            logger.LogError("SERVERINFO", "{0}{1}", msg, ex.ToString());
         }
         #endregion
     }   

@@ -42,8 +42,8 @@ namespace FENRIZA.Selrirex.Telemetry
         #region [LogAsync]
 
         /// <summary>
-        /// Returns as soon as the upload starts; the outcome is seen only in UploadDataCallback. If
-        /// formatting fails, an empty body is posted.
+        /// Returns as soon as the upload starts; UploadDataCallback hands the outcome to callBack,
+        /// when one is given. If formatting fails, an empty body is posted.
         /// </summary>
         public void LogAsync(
             string scenario,
@@ -63,7 +63,7 @@ namespace FENRIZA.Selrirex.Telemetry
 
             try
             {
-                this.SendDataAsync(data);
+                this.SendDataAsync(data, callBack == null ? null : (Action<Status>)(status => callBack(new CLSResponse { CLSStatus = status })));
             }
             catch (Exception ex)
             {
@@ -178,8 +178,8 @@ namespace FENRIZA.Selrirex.Telemetry
                 client.UploadDataCompleted += this.UploadDataCallback;
                 try
                 {
-                    // ASCII encoding turns every non-ASCII character into '?'.
-                    byte[] dataInBytes = Encoding.ASCII.GetBytes(data);
+                    // UTF-8, the encoding of JSON, as the synchronous post writes it.
+                    byte[] dataInBytes = Encoding.UTF8.GetBytes(data);
                     client.UploadDataAsync(this.CurrentCloudLoggingServiceUrl, Method, dataInBytes);
                 }
                 catch
