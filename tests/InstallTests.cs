@@ -164,6 +164,10 @@ public class InstallTests
 				Assert.Contains("WorkstationID=4", File.ReadAllText(shared + "ProSeriesData.ini"));
 				Assert.True(File.Exists(folder + "ws23/core.txt"));
 				Assert.Equal(new[] { "eUnknown", "eUnknown", "eReady" }, new[] { "2", "3", "4" }.Select(id => tasks.GetStatus(names.GetBackgroundUpdaterTaskName(id)).ToString()));
+
+				// A stored id that is no number stops the settings, and the caller is told.
+				File.WriteAllText(shared + "ProSeriesData.ini", "[WorkStation]\r\nWorkstationID=four\r\n");
+				Assert.Throws<FormatException>(() => new ProgramINI().Write());
 			});
 		});
 	}
@@ -387,6 +391,15 @@ public class InstallTests
 				Assert.Contains("InstallDate=", File.ReadAllText(target + "32bit/ProWin23.ini"));
 				Assert.Equal("/regserver", File.ReadAllText(target + "32bit/registered").Trim());
 				Assert.Equal(folder + "prowin23\\", Utilities.GetProSeriesInstallPath());
+
+				// A file that the repository lacks: the failure is shown (the WPF stand-in throws)
+				// and the program is not configured.
+				folder = Setup.Context();
+				File.AppendAllLines(Program.context.Repository + "w_form_1040.inv", new[] { "forms\\missing.frm" });
+				Assert.Throws<NotSupportedException>(() => Program.Main(new[] { "-td", "w_eng_core", "w_form_1040", folder + "Config.dat" }));
+				foreach (var form in Application.OpenForms.OfType<TDProgress>().ToList())
+					form.Close();
+				Assert.False(File.Exists(folder + "prowin23/32bit/ProWin23.ini"));
 			}
 			finally
 			{

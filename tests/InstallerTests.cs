@@ -232,14 +232,21 @@ public class ConflictingAppsTests
 				Assert.False(wizard);
 
 				var listed = new List<string>();
+				System.ComponentModel.BackgroundWorker poll = null, again = null;
 				Assert.Equal(0, Main(folder + "Config.dat", form =>
 				{
 					if (form is ConflictingApps apps && !running.HasExited)
 					{
 						listed.AddRange(Setup.Find<ListBox>(apps, b => true).Items.Cast<string>());
-						// Xvfb has no window manager that activates the window: the test does.
+						// Xvfb has no window manager that activates the window: the test does, twice.
 						if (apps.Worker == null)
-							typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(apps, new object[] { EventArgs.Empty });
+						{
+							var activate = typeof(Form).GetMethod("OnActivated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+							activate.Invoke(apps, new object[] { EventArgs.Empty });
+							poll = apps.Worker;
+							activate.Invoke(apps, new object[] { EventArgs.Empty });
+							again = apps.Worker;
+						}
 						running.Kill();
 						running.WaitForExit();
 					}
@@ -247,6 +254,9 @@ public class ConflictingAppsTests
 						form.Close();
 				}));
 				Assert.Single(listed);
+				// One poll, and it ends with the dialog.
+				Assert.Same(poll, again);
+				Setup.Pump(() => !poll.IsBusy, 10);
 			}
 			finally
 			{

@@ -626,11 +626,11 @@ namespace ProSeriesInstaller
                 //RepAccess folder is symbolic path to the FAM folder
                 if (Program.context.NetworkInstall)
                 {
-                    string symbolicPath = ini.GetSymbolicFAMFolder() + @"\";
+                    string symbolicPath = ini.GetSymbolicFAMFolder();
                     if (!string.IsNullOrEmpty(symbolicPath))
                     {
                         previousPath = Program.context.TargetDir;
-                        Program.context.TargetDir = symbolicPath;
+                        Program.context.TargetDir = symbolicPath + @"\";
                     }
                 }
 
@@ -641,7 +641,7 @@ namespace ProSeriesInstaller
                 CreateShortcut(desktop, ini.Translate(@"[Title]"), ini.Translate(@"[Target]famw32[TaxYearShort].exe"), "", true);
                 if (!Program.context.WorkstationInstall)
                 {
-                    CreateShortcut(startMenu, "Uninstall", ini.Translate(@"[Target]TaxUnst.exe "), ini.Translate(@"[Target]Uninstall.log -NoGui") + "\"", true);
+                    CreateShortcut(startMenu, "Uninstall", ini.Translate(@"[Target]TaxUnst.exe "), "\"" + ini.Translate(@"[Target]Uninstall.log") + "\" -NoGui", true);
                     CreateShortcut(startMenu, ini.Translate(@"Fixed Asset Manager [TaxYearLong] Help"), ini.Translate(@"[Target]famw[TaxYearShort].chm "), "", true);
                     CreateShortcut(startMenu, ini.Translate(@"Fixed Asset Manager [TaxYearLong] ReadMe"), ini.Translate(@"[Target]readme.chm "), "", true);
                 }
@@ -957,7 +957,7 @@ namespace ProSeriesInstaller
 
         private bool IsIntegrityLevelLow(string directory)
         {
-            Process process = CreateSilentICACLSProcess();
+            using Process process = CreateSilentICACLSProcess();
 
             process.StartInfo.Arguments = @"""" + directory + @"""";
             process.Start();
@@ -970,7 +970,7 @@ namespace ProSeriesInstaller
 
         private void SetIntegrityLevelToMedium(string directory)
         {
-            Process process = CreateSilentICACLSProcess();
+            using Process process = CreateSilentICACLSProcess();
             // (CI)M sets Medium integrity with container inheritance, so subfolders inherit the
             // level.
             process.StartInfo.Arguments = $"\"{directory}\" /setintegritylevel (CI)M";

@@ -98,7 +98,9 @@ namespace ProSeriesInstaller
             {
                 // Appended after the template has been filled, so the sentence follows the
                 // formatted text.
-                this.completionLabel.Text += " In order to begin using " + Program.context.ProductName + ", you will first need to restart your computer.";
+                string restart = " In order to begin using " + Program.context.ProductName + ", you will first need to restart your computer.";
+                if (!this.completionLabel.Text.EndsWith(restart))
+                    this.completionLabel.Text += restart;
                 launchOrRestartcheckbox.Text = "Restart Now";
             }
 
@@ -130,6 +132,8 @@ namespace ProSeriesInstaller
 
             SetWizardButtons(Wizard.UI.WizardButtons.Finish);
             EnableCancelButton(true);
+            // Subscribed once, however often the page is shown.
+            WizardFinish -= finishButton_Click;
             WizardFinish += finishButton_Click;
         }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Management;
 using System.Text;
 using System.Threading;
@@ -34,13 +35,15 @@ namespace ProSeriesInstaller
 
         private void cancelButton_Click(object sender, EventArgs e)
         {
+            if (Worker != null)
+                Worker.CancelAsync();
             this.DialogResult = DialogResult.Cancel;
             this.Close();
         }
 
         /// <summary>
         /// Returns true while any matching process runs and refreshes the list. Processes that
-        /// cannot be read end the scan silently, and whatever was already collected is kept.
+        /// cannot be read are skipped.
         /// </summary>
         public bool HasConflictingAppsRunning()
         {
@@ -51,44 +54,48 @@ namespace ProSeriesInstaller
                 Process[] processlist = Process.GetProcesses();
                 foreach (Process theprocess in processlist)
                 {
-                    string name = theprocess.ProcessName.ToLower();
-                    // The prefix plus length 8 allows exactly two more characters, so "protax24"
-                    // matches and "protaxupdate" does not.
-                    if (name.StartsWith("protax") && name.Length == 8)
+                    try
                     {
-                        // A process with no main window title is shown under a fixed name instead.
-                        if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries");
-                        else l.Add(theprocess.MainWindowTitle);
+                        string name = theprocess.ProcessName.ToLower();
+                        // The prefix plus length 8 allows exactly two more characters, so "protax24"
+                        // matches and "protaxupdate" does not.
+                        if (name.StartsWith("protax") && name.Length == 8)
+                        {
+                            // A process with no main window title is shown under a fixed name instead.
+                            if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries");
+                            else l.Add(theprocess.MainWindowTitle);
+                        }
+                        else if (name.StartsWith("famw32") && name.Length == 8)
+                        {
+                            if (theprocess.MainWindowTitle.Length == 0) l.Add("Fixed Asset Manager");
+                            else l.Add(theprocess.MainWindowTitle);
+                        }
+                        else if (name == "qbw32" || name == "qbw")
+                        {
+                            if (theprocess.MainWindowTitle.Length == 0) l.Add("QuickBooks");
+                            else l.Add(theprocess.MainWindowTitle);
+                        }
+                        else if (name == "qw")
+                        {
+                            if (theprocess.MainWindowTitle.Length == 0) l.Add("Quicken");
+                            else l.Add(theprocess.MainWindowTitle);
+                        }
+                        else if (name == "proseriesupdate" && !Program.context.Fam)
+                        {
+                            if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries Update");
+                            else l.Add(theprocess.MainWindowTitle);
+                        }
                     }
-                    else if (name.StartsWith("famw32") && name.Length == 8)
-                    {
-                        if (theprocess.MainWindowTitle.Length == 0) l.Add("Fixed Asset Manager");
-                        else l.Add(theprocess.MainWindowTitle);
-                    }
-                    else if (name == "qbw32" || name == "qbw")
-                    {
-                        if (theprocess.MainWindowTitle.Length == 0) l.Add("QuickBooks");
-                        else l.Add(theprocess.MainWindowTitle);
-                    }
-                    else if (name == "qw")
-                    {
-                        if (theprocess.MainWindowTitle.Length == 0) l.Add("Quicken");
-                        else l.Add(theprocess.MainWindowTitle);
-                    }
-                    else if (name == "proseriesupdate" && !Program.context.Fam)
-                    {
-                        if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries Update");
-                        else l.Add(theprocess.MainWindowTitle);
-                    }
+                    // A process that ends or denies access while it is read is skipped.
+                    catch { }
                 }
             }
             catch { }
 
             if (l.Count == 0)
                 return false;
-            // The list is rebuilt only when the count changes; a same-sized set of different
-            // processes keeps the old entries.
-            if (l.Count != conflictingAppsList.Items.Count)
+            // The list is rebuilt only when the names change.
+            if (!l.SequenceEqual(conflictingAppsList.Items.Cast<string>()))
             {
                 conflictingAppsList.Items.Clear();
                 foreach (string prod in l)
@@ -125,6 +132,9 @@ namespace ProSeriesInstaller
         }
         private void ConflictingApps_Activated(object sender, EventArgs e)
         {
+            // One poll a dialog: activating it again leaves the running one.
+            if (Worker != null)
+                return;
             Worker = new BackgroundWorker();
             Worker.DoWork += new DoWorkEventHandler(this.worker_DoWork);
             Worker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.worker_RunWorkerCompleted);
@@ -138,8 +148,8 @@ namespace ProSeriesInstaller
         private void worker_DoWork(object sender, DoWorkEventArgs e)
         {
             // Only a timer: it reports every 2 seconds and the actual check happens in
-            // ProgressChanged.
-            while (true)
+            // ProgressChanged, until the dialog closes and cancels it.
+            while (!((BackgroundWorker)sender).CancellationPending)
             {
                 ((BackgroundWorker)sender).ReportProgress(1);
                 Thread.Sleep(2000);

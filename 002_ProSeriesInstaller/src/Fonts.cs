@@ -95,12 +95,13 @@ namespace ProSeriesInstaller
 					PostMessage(HWND_BROADCAST, WM_FONTCHANGE, new IntPtr(0), new IntPtr(0));
 
 				}
-				// The local copy is removed whether or not the font was installed. Every failure
-				// in this method is silently swallowed.
+				// The local copy is removed whether or not the font was installed. A failure is
+				// logged, and the other fonts are still installed.
 				File.Delete(Path.Combine(LocalFontFolder, fontFile));
 			}
-			catch
+			catch (Exception ex)
 			{
+				Utilities.LogException(ex, "InstallFont", Tuple.Create("Font", fontFile));
 			}
 		}
 	}

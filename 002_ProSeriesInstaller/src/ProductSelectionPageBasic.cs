@@ -121,7 +121,7 @@ namespace ProSeriesInstaller
                   // Unavailable products are only reported and stay in the list.
                   if (notAvailable is true)
                   {
-                     var dlg = new ProductsNotAvailable
+                     using var dlg = new ProductsNotAvailable
                      {
                         UavailableProducts = productsAvail.ProductList
                      };

@@ -59,7 +59,8 @@ namespace ProSeriesInstaller
             {
                 var progress = new TDProgress("Installing " + context.Title);
                 progress.Show();
-                progress.run();
+                if (!progress.run())
+                    return 1;
                 progress.ApplyProgramSettings();
                 progress.InstallEntitlementClient();
                 progress.RegisterFAMExportExe();

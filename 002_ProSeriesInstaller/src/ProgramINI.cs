@@ -105,8 +105,10 @@ namespace ProSeriesInstaller
                 {
                     Directory.Delete(FAMPathLink);
                 }
-                // Create the symbolic link from the FAM path to the install target
-                CreateSymbolicLink(FAMPathLink, Program.context.TargetDir, SYMBOLIC_LINK_FLAG.Directory);
+                // Create the symbolic link from the FAM path to the install target; a link that
+                // cannot be made ends in the catch below.
+                if (!CreateSymbolicLink(FAMPathLink, Program.context.TargetDir, SYMBOLIC_LINK_FLAG.Directory))
+                    throw new System.ComponentModel.Win32Exception(System.Runtime.InteropServices.Marshal.GetLastWin32Error());
                 // Store it for use elsewhere
                 _SymbolicFAMFolder = FAMPathLink;
                 return _SymbolicFAMFolder;
@@ -457,8 +459,7 @@ namespace ProSeriesInstaller
             // The internal user ini file has keys that should only be placed there if the user is an internal user
             string[] INIFiles = new string[] { "Installer.ini", "InternalUser.ini" };
 
-            // Any exception stops the remaining writes and is swallowed, so Write never reports a
-            // failure to its caller.
+            // Any exception stops the remaining writes; it is logged and passed on to the caller.
             try
             {
                 #region Write Source File Based INI Files
@@ -475,7 +476,7 @@ namespace ProSeriesInstaller
                         if (File.Exists(SourceFile))
                         {
                             FileInfo f = new FileInfo(SourceFile);
-                            StreamReader stream = new StreamReader(f.OpenRead());
+                            using StreamReader stream = new StreamReader(f.OpenRead());
                             while (stream.Peek() >= 0)
                             {
                                 string line = stream.ReadLine().Trim();
@@ -516,7 +517,11 @@ namespace ProSeriesInstaller
 
                 WriteInstallDate();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                Utilities.LogException(ex, "ProgramINI.Write");
+                throw;
+            }
             #endregion
         }
         /// <summary>

@@ -41,6 +41,7 @@ namespace ProSeriesInstaller
                                              };
         
     private bool notfinished=true;
+    private Exception installError;
 
 
 	
@@ -77,7 +78,10 @@ namespace ProSeriesInstaller
         }
 
         /*------------------------------------------------------*/
-        public void run()
+        /// <summary>
+        /// False when the install failed; the failure has then been shown and logged.
+        /// </summary>
+        public bool run()
         {
             try
                 {
@@ -138,9 +142,16 @@ namespace ProSeriesInstaller
                         System.Threading.Thread.Sleep(250); 
                         Application.DoEvents(); 
                     }
+                    // The installer's own failure arrives in worker_RunWorkerCompleted.
+                    if (installError != null)
+                        throw installError;
+                    return true;
                 }
-                catch
+                catch (Exception ex)
                 {
+                    Utilities.LogException(ex, "TDInstall");
+                    ErrorHandling.ErrorDetailDialog.Show(main: "A problem occurred during installation.", more: "Please try restarting your computer and rerunning the ProSeries installer.", detail: ex.Message, WinHandle: this.Handle);
+                    return false;
                 }
         }
 
@@ -148,6 +159,7 @@ namespace ProSeriesInstaller
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // Ends the polling loop in run().
+            installError = e.Error;
             notfinished = false;
         }
 
@@ -422,8 +434,7 @@ namespace ProSeriesInstaller
                     {
                         Program.context.Reboot = true;
                     }
-
-                    if (proc.ExitCode != 0)
+                    else if (proc.ExitCode != 0)
                     {
                         ErrorHandling.ErrorDetailDialog.Show(main: "There was a problem installing Entitlement Client.", more: "Please try restarting your computer and rerunning the ProSeries installer.", detail: "Error code returned was: " + proc.ExitCode.ToString(), WinHandle: this.Handle);
                     }

@@ -131,20 +131,27 @@ namespace ProSeriesInstaller.ErrorHandling
             int urlIndex = errormessage.IndexOf("http");
             int URLendIndex = errormessage.IndexOfAny(delimiters, urlIndex);
 
-            // The first "http" found is linked whether or not it is the start of a word. Only that
-            // first address becomes a link, and any later addresses stay in the trailing plain
-            // text.
+            // The text from the first "http" to the next space or newline is linked when it is an
+            // absolute address, else it stays plain text. Only that first address can become a
+            // link, and any later addresses stay in the trailing plain text.
             if (urlIndex > 0)
             {
                 textBox.Inlines.Add(errormessage.Substring(0, urlIndex)); // Text before URL
             }
             // Create url and underline it
             var urlString = errormessage.Substring(urlIndex, URLendIndex == -1 ? errormessage.Length - urlIndex : URLendIndex - urlIndex);
-            // The linked word must parse as an absolute URI, or the Uri constructor throws.
-            var url = new Hyperlink { NavigateUri = new Uri(urlString) };
-            url.Inlines.Add(urlString);
-            url.RequestNavigate += Hyperlink_RequestNavigate;
-            textBox.Inlines.Add(url);
+            Uri uri;
+            if (Uri.TryCreate(urlString, UriKind.Absolute, out uri))
+            {
+                var url = new Hyperlink { NavigateUri = uri };
+                url.Inlines.Add(urlString);
+                url.RequestNavigate += Hyperlink_RequestNavigate;
+                textBox.Inlines.Add(url);
+            }
+            else
+            {
+                textBox.Inlines.Add(urlString);
+            }
             if (URLendIndex != -1)
             {
                 // The trailing text starts at the delimiter itself, so the space or newline before
