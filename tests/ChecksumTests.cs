@@ -46,7 +46,6 @@ public class ChecksumTests
 			// Danish sorts "aa" after "z".
 			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("da-DK");
 			Assert.Equal(expected, Checksum.ComputeMD5Hash(dir));
-			System.Threading.Thread.CurrentThread.CurrentCulture = culture;
 
 			Directory.SetCurrentDirectory(Path.GetDirectoryName(dir));
 			Assert.Equal(expected, Checksum.ComputeMD5Hash(Path.GetFileName(dir)));
