@@ -26,7 +26,7 @@ namespace QBCloser
 			{
 				if (IsQBInstalled() == true && IsInstanceFinderValid() == true)
 				{
-					IInstanceFinderUtil3 instanceFinderUtil = (IInstanceFinderUtil3)new InstanceFinderUtil();
+					IInstanceFinderUtil3 instanceFinderUtil = new InstanceFinderUtil();
 					// Passing -1 as the major version leaves the choice of instance to the
 					// component.
 					result = instanceFinderUtil.CloseQBInBackground(-1);
