@@ -1,5 +1,5 @@
 // Stand-in for the cloud logging client library, which cannot be had here: only the types and
-// members that the telemetry library (003) uses.
+// members that the telemetry library (FENRIZA.Selrirex.Telemetry) uses.
 using System;
 using System.Collections.Generic;
 
