@@ -14,14 +14,14 @@ namespace FENRIZA.Selrirex.Telemetry
     {
         public static nint g_handle = (nint)NativeMethods.INVALID_HANDLE_VALUE;
 
-        public static int OpenDirectory(this DirectoryInfo fi)
+        public static int OpenDirectory(this DirectoryInfo dirInfo)
         {
             int iError = 0;
             try
             {
                 // Access 0 opens for attribute queries only; FILE_FLAG_BACKUP_SEMANTICS is what
                 // lets CreateFile open a directory.
-                g_handle = NativeMethods.CreateFileW(fi.FullName, 0, NativeMethods.FILE_SHARE_READ | NativeMethods.FILE_SHARE_WRITE, IntPtr.Zero, NativeMethods.OPEN_EXISTING, NativeMethods.FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
+                g_handle = NativeMethods.CreateFileW(dirInfo.FullName, 0, NativeMethods.FILE_SHARE_READ | NativeMethods.FILE_SHARE_WRITE, IntPtr.Zero, NativeMethods.OPEN_EXISTING, NativeMethods.FILE_FLAG_BACKUP_SEMANTICS, IntPtr.Zero);
                 if (g_handle == NativeMethods.INVALID_HANDLE_VALUE)
                     iError = Marshal.GetLastWin32Error();
             }
@@ -32,7 +32,7 @@ namespace FENRIZA.Selrirex.Telemetry
             return iError;
         }
 
-        public static int CloseDirectory(this DirectoryInfo fi)
+        public static int CloseDirectory(this DirectoryInfo dirInfo)
         {
             int iError = 0;
             try
@@ -49,7 +49,7 @@ namespace FENRIZA.Selrirex.Telemetry
             return iError;
         }
 
-        public static int TryGetRemoteProtocolInformation(this DirectoryInfo fi, out FILE_REMOTE_PROTOCOL_INFORMATION info)
+        public static int TryGetRemoteProtocolInformation(this DirectoryInfo dirInfo, out FILE_REMOTE_PROTOCOL_INFORMATION info)
         {
             // 0x0d is the FileRemoteProtocolInfo value of FILE_INFO_BY_HANDLE_CLASS.
             const int FileRemoteProtocolInfo = 0x0d;
@@ -82,7 +82,7 @@ namespace FENRIZA.Selrirex.Telemetry
         /// <summary>
         /// Empty when no handle is open.
         /// </summary>
-        public static string FinalPathName(this DirectoryInfo fi)
+        public static string FinalPathName(this DirectoryInfo dirInfo)
         {
             string filePath = "";
             int iError = 0;
@@ -96,9 +96,9 @@ namespace FENRIZA.Selrirex.Telemetry
         /// "C:\Data" and gives drive C, while "\\?\UNC\server\share" becomes "UNC\server\share" and
         /// gives null.
         /// </summary>
-        public static DriveInfo GetDriveInfo(this DirectoryInfo fi)
+        public static DriveInfo GetDriveInfo(this DirectoryInfo dirInfo)
         {
-            string fullNtPathName = FinalPathName(fi);
+            string fullNtPathName = FinalPathName(dirInfo);
             if(!string.IsNullOrEmpty(fullNtPathName))
                 fullNtPathName = NativeWrapped.RemoveVolumeIndicator(fullNtPathName);
             if (!string.IsNullOrEmpty(fullNtPathName))
@@ -164,7 +164,7 @@ namespace FENRIZA.Selrirex.Telemetry
         internal extern static int GetFinalPathNameByHandleW(nint hFile, StringBuilder filePath, int fpLength, int flags);
 
         [DllImport("kernel32.dll", EntryPoint = "GetFileInformationByHandleEx", CharSet = CharSet.Unicode, SetLastError = true)]
-        internal extern static int GetFileInformationByHandleEx(nint hFile, int FileInformationClass_Remote_0x0d, ref FILE_REMOTE_PROTOCOL_INFORMATION fileInformation, int bufferSize);
+        internal extern static int GetFileInformationByHandleEx(nint hFile, int fileInformationClass, ref FILE_REMOTE_PROTOCOL_INFORMATION fileInformation, int bufferSize);
 
         [DllImport("kernel32.dll", EntryPoint = "CreateFileW", CharSet = CharSet.Unicode, SetLastError = true)]
         internal extern static nint CreateFileW([MarshalAs(UnmanagedType.LPWStr)]string lpFileName, uint dwDesiredAccess, uint dwShareMode, nint lpSecurityAttributes, uint dwCreationDisposition, uint dwFlagsAndAttributes, nint hTemplateFile);

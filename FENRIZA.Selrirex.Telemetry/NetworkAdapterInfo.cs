@@ -29,7 +29,7 @@ namespace FENRIZA.Selrirex.Telemetry
         /// <summary>
         /// Bytes per kilobyte; the test file size is kilobytes times this value.
         /// </summary>
-        private const int bytes = 1024;
+        private const int bytesPerKb = 1024;
 
         private ITelemetryPayload payload;
 
@@ -185,11 +185,11 @@ namespace FENRIZA.Selrirex.Telemetry
 
         #region [CalculateSpeed]
 
-        private string CalculateSpeed(int data, TimeSpan timeSpan)
+        private string CalculateSpeed(int dataInKb, TimeSpan timeSpan)
         {
             // Rate in KB/s, reported in MB/s to two decimals; e.g. 5120 KB in 2 seconds is 2560
             // KB/s, reported as 2.5.
-            double kbPerSecond = data / (timeSpan.TotalMilliseconds / 1000d);
+            double kbPerSecond = dataInKb / (timeSpan.TotalMilliseconds / 1000d);
             string result = "NA";
             // Rates of 1 KB/s or less are reported as "NA".
             if (kbPerSecond > 1d)
@@ -204,7 +204,7 @@ namespace FENRIZA.Selrirex.Telemetry
 
         #region [GetTimeToCopyFile]
 
-        private TimeSpan GetTimeToCopyFile(string networkPath, int data)
+        private TimeSpan GetTimeToCopyFile(string networkPath, int dataInKb)
         {
             // The path is concatenated directly, so it needs a trailing separator; the local copy
             // lands in the process's current directory.
@@ -213,7 +213,7 @@ namespace FENRIZA.Selrirex.Telemetry
             using (FileStream stream = File.Create(networkFile))
             {
                 // SetLength gives the file its full size without writing any content.
-                stream.SetLength(data * bytes);
+                stream.SetLength(dataInKb * bytesPerKb);
             }
 
             // Only the copy is timed, not the creation of the source file.
@@ -270,13 +270,13 @@ namespace FENRIZA.Selrirex.Telemetry
         /// <summary>
         /// Returns an empty string when the store lookup fails.
         /// </summary>
-        private static string GetPath(string filePath)
+        private static string GetPath(string key)
         {
             string val = string.Empty;
             try
             {
                 IApplicationDataStore appInfoDataStore = Factory.GetInstance<IApplicationDataStore>();
-                val = appInfoDataStore.GetAppInfoValueByKey(filePath);
+                val = appInfoDataStore.GetAppInfoValueByKey(key);
             }
             catch (Exception ex)
             {

@@ -43,13 +43,13 @@ namespace FENRIZA.Selrirex.Telemetry
 
         #region [GetPath]
 
-        private static string GetPath(string filePath)
+        private static string GetPath(string key)
         {
             string val = string.Empty;
             try
             {
                 IApplicationDataStore appInfoDataStore = Factory.GetInstance<IApplicationDataStore>();
-                val = appInfoDataStore.GetAppInfoValueByKey(filePath);
+                val = appInfoDataStore.GetAppInfoValueByKey(key);
             }
             catch (Exception ex)
             {
@@ -75,8 +75,8 @@ namespace FENRIZA.Selrirex.Telemetry
                     try
                     {
                         int iError = 0;
-                        string jsonPath = GetPath("datapath");
-                        var dirInfo = new DirectoryInfo(jsonPath);
+                        string dataPath = GetPath("datapath");
+                        var dirInfo = new DirectoryInfo(dataPath);
                         iError = dirInfo.OpenDirectory();
                         if (iError == 0)
                         {

@@ -158,7 +158,7 @@ namespace FENRIZA.Selrirex.Telemetry
         }
         #endregion
 
-        #region [SendDatSync]
+        #region [SendDataSync]
 
         private HttpWebResponse SendDataSync(string data)
         {
