@@ -129,9 +129,8 @@ namespace FENRIZA.Selrirex.Telemetry
         {
             // Kept in the version-independent folder so the id survives version changes.
             IApplicationInfo appInfo = Factory.GetInstance<IApplicationInfo>();
-            string path = Path.Combine(
+            return Path.Combine(
             appInfo.PersistPathVersionIndependent, AppName + ".UID");
-            return path;
         }
         #endregion
 

@@ -72,7 +72,7 @@ namespace FENRIZA.Selrirex.Telemetry
             catch (Exception ex)
             {
                 ILogger logger = Factory.GetInstance<ILogger>();
-                logger.LogError($"exception occured while formatting msg to json format", ex.Message);
+                logger.LogError("exception occured while formatting msg to json format", ex.Message);
                 return string.Empty;
             }
         }

@@ -62,7 +62,7 @@ namespace FENRIZA.Selrirex.Telemetry
                     .WithKeyAndValue("networkspeedinmbps", networkInfo[speed])
                     .WithKeyAndValue(networkType, networkInfo[networkType])
                     .WithKeyAndValue("sharednetworkspeed", GetSharedNetworkSpeed())
-                    .Dispatch() as TelemetryPayload;
+                    .Dispatch();
             }
             catch (Exception ex)
             {
@@ -76,7 +76,6 @@ namespace FENRIZA.Selrirex.Telemetry
 
         private ManagementObject GetActiveNetwork()
         {
-            ManagementObjectSearcher searcher = null;
             ManagementObject activeNetwork = null;
             // Keeps only working, connected hardware adapters: NetConnectionStatus 2 is connected,
             // ConfigManagerErrorCode 0 means the device reports no problem, and PNP IDs under
@@ -89,7 +88,7 @@ namespace FENRIZA.Selrirex.Telemetry
                                      AND NOT PNPDeviceID LIKE 'ROOT\\%'";
             try
             {
-                using (searcher = new ManagementObjectSearcher(query))
+                using (ManagementObjectSearcher searcher = new ManagementObjectSearcher(query))
                 using (ManagementObjectCollection adapters = searcher.Get())
                 {
                     // With several matches the lowest adapter Index wins, so the choice is

@@ -36,7 +36,7 @@ namespace FENRIZA.Selrirex.Telemetry
         /// </summary>
         public void AppendAdditionalInfo(string key, string value)
         {
-            payload = payload.WithKeyAndValue(key, value) as TelemetryPayload;
+            payload = payload.WithKeyAndValue(key, value);
         }
 
         #endregion
@@ -88,11 +88,11 @@ namespace FENRIZA.Selrirex.Telemetry
                             if (drive != null && drive.IsReady)
                             {
                                 AppendAdditionalInfo("datapathtype", drive.DriveType.ToString());
-                                AppendAdditionalInfo("protocol", $"NotApplicable");
-                                AppendAdditionalInfo("flags", $"NotApplicable");
-                                AppendAdditionalInfo("windowserror", $"NoError");
+                                AppendAdditionalInfo("protocol", "NotApplicable");
+                                AppendAdditionalInfo("flags", "NotApplicable");
+                                AppendAdditionalInfo("windowserror", "NoError");
                                 AppendAdditionalInfo("driveformat", drive.DriveFormat);
-                                logger.LogDebug("SERVERINFO", $"Local drive is used as datapath");
+                                logger.LogDebug("SERVERINFO", "Local drive is used as datapath");
                             }
                             else
                             {
@@ -101,16 +101,16 @@ namespace FENRIZA.Selrirex.Telemetry
                                 {
                                     AppendAdditionalInfo("protocol", $"{info.Protocol} {info.ProtocolMajorVersion}.{info.ProtocolMinorVersion}");
                                     AppendAdditionalInfo("flags", $"{info.Flags}");
-                                    AppendAdditionalInfo("windowserror", $"NoError");
-                                    AppendAdditionalInfo("driveformat", $"NotApplicable");
+                                    AppendAdditionalInfo("windowserror", "NoError");
+                                    AppendAdditionalInfo("driveformat", "NotApplicable");
                                     AppendAdditionalInfo("datapathtype", "Network");
-                                    logger.LogDebug("SERVERINFO", $"Network drive is used as datapath");
+                                    logger.LogDebug("SERVERINFO", "Network drive is used as datapath");
                                 }
                                 else
                                 {
                                     //iError indicates the win32 error occured
                                     AppendAdditionalInfo("windowserror", $"{iError}");
-                                    logger.LogError("SERVERINFO", $"Win32 Error occured while trying to get remote protocol");
+                                    logger.LogError("SERVERINFO", "Win32 Error occured while trying to get remote protocol");
                                 }
                             }
                             // Closing happens only on the branch where opening succeeded.
@@ -120,18 +120,17 @@ namespace FENRIZA.Selrirex.Telemetry
                         {
                             //iError indicates the win32 error occured
                             AppendAdditionalInfo("windowserror", $"{iError}");
-                            logger.LogError("SERVERINFO", $"Win32 Error occured while trying to open datapath");
+                            logger.LogError("SERVERINFO", "Win32 Error occured while trying to open datapath");
                         }
 
                         // Dispatched on every branch, including failures, so the windowserror
                         // value still reaches the service.
-                        payload = payload.Dispatch() as TelemetryPayload;
+                        payload = payload.Dispatch();
                     }
                     catch (Exception ex)
                     {
                         LogError("Error while adding server information payload", ex);
                     }
-                    return;
                 })
             );
             backgroundThread.SetApartmentState(ApartmentState.STA);

@@ -68,7 +68,7 @@ namespace FENRIZA.Selrirex.Telemetry
             catch (Exception ex)
             {
                 ILogger logger = Factory.GetInstance<ILogger>();
-                logger.LogError($"exception occured while posting data to trinity", ex.Message);
+                logger.LogError("exception occured while posting data to trinity", ex.Message);
             }
         }
 
@@ -116,7 +116,7 @@ namespace FENRIZA.Selrirex.Telemetry
             catch (Exception ex)
             {
                 ILogger logger = Factory.GetInstance<ILogger>();
-                logger.LogError($"exception occured while posting data to trinity", ex.Message);
+                logger.LogError("exception occured while posting data to trinity", ex.Message);
             }
             finally
             {
@@ -133,10 +133,7 @@ namespace FENRIZA.Selrirex.Telemetry
             IDictionary<string, string> basicLogData,
             IDictionary<string, string> additionalLogData)
         {
-            CLSResponse response = new CLSResponse();
-            response = this.LogSync("diagnostics", message, type, basicLogData, additionalLogData);
-
-            return response;
+            return this.LogSync("diagnostics", message, type, basicLogData, additionalLogData);
         }
         #endregion
 
@@ -162,9 +159,7 @@ namespace FENRIZA.Selrirex.Telemetry
 
         private HttpWebResponse SendDataSync(string data)
         {
-            HttpWebResponse response = this.PostToTrinityServiceSync(data);
-
-            return response;
+            return this.PostToTrinityServiceSync(data);
         }
         #endregion
 
@@ -231,7 +226,7 @@ namespace FENRIZA.Selrirex.Telemetry
 
         private string GetUrlDecodedMessage(string input)
         {
-            return System.Web.HttpUtility.UrlDecode(input); ;
+            return System.Web.HttpUtility.UrlDecode(input);
         }
         #endregion
 
@@ -268,8 +263,7 @@ namespace FENRIZA.Selrirex.Telemetry
             }
             else
             {
-                var status = CLSCLientLibrary.Status.SUCCESS;
-                this.InvokeResponseCallBack(status);
+                this.InvokeResponseCallBack(CLSCLientLibrary.Status.SUCCESS);
             }
         }
         #endregion
