@@ -4,5 +4,5 @@
 here="$(cd "$(dirname "$0")" && pwd)"
 source "$here/env.sh"
 # The Install.exe of the current folder (an installer folder, a workstation package) when there is one.
-exe="$here/002_ProSeriesInstaller/bin/Debug/Install.exe"; [ -f Install.exe ] && exe="$PWD/Install.exe"
+exe="$here/ProSeriesInstaller/bin/Debug/Install.exe"; [ -f Install.exe ] && exe="$PWD/Install.exe"
 exec mono "$exe" "$@"
