@@ -441,20 +441,20 @@ namespace ProSeriesInstaller
             // Write out the path of the exe for right click context menu "Open with..."
             // The part after "App Paths\\" must match the exe name exactly
             string appPathsHive = ini.Translate("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\ProTax[TaxYearShort].exe");
-            var icmsu32Subkey = "";
-            var icmsu32Value = ini.Translate("[Target]32bit\\ProTax[TaxYearShort].exe");
+            var appPathsSubkey = "";
+            var appPathsValue = ini.Translate("[Target]32bit\\ProTax[TaxYearShort].exe");
             // App Paths and the uninstall entry are written to the 64-bit view only, unlike the
             // Engine key, which goes to both views.
-            RegistryHelper.Write64bitHiveKeys(appPathsHive, icmsu32Subkey, icmsu32Value, Microsoft.Win32.RegistryValueKind.String);
+            RegistryHelper.Write64bitHiveKeys(appPathsHive, appPathsSubkey, appPathsValue, Microsoft.Win32.RegistryValueKind.String);
 
             string uninstallHive = ini.Translate("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\[ProductName] [TaxYearLong]");
-            var hostName = new SubKeyEntry("DisplayName", ini.Translate("[ProductName] [TaxYearLong]"));
-            var doubleHostName = new SubKeyEntry("DisplayIcon", ini.Translate(@"[Target]32bit\ProTax[TaxYearShort].exe"));
+            var displayName = new SubKeyEntry("DisplayName", ini.Translate("[ProductName] [TaxYearLong]"));
+            var displayIcon = new SubKeyEntry("DisplayIcon", ini.Translate(@"[Target]32bit\ProTax[TaxYearShort].exe"));
             // The log path is quoted. With a Target of "C:\ProWin\" this gives
             // C:\ProWin\TaxUnst.exe "C:\ProWin\Uninstall.log".
-            var tripleHostName = new SubKeyEntry("UninstallString", ini.Translate(@"[Target]TaxUnst.exe ""[Target]Uninstall.log"""));
+            var uninstallString = new SubKeyEntry("UninstallString", ini.Translate(@"[Target]TaxUnst.exe ""[Target]Uninstall.log"""));
             var publisher = new SubKeyEntry("Publisher", "Intuit Inc.");
-            RegistryHelper.Write64bitHiveKeys(uninstallHive, hostName, doubleHostName, tripleHostName, publisher);
+            RegistryHelper.Write64bitHiveKeys(uninstallHive, displayName, displayIcon, uninstallString, publisher);
         }
 
         private static void RegisterWindowsRegistryForFAMUninstall(ProgramINI ini)
@@ -465,16 +465,16 @@ namespace ProSeriesInstaller
                 // Write out the path of the exe for right click context menu "Open with..."
                 // The part after "App Paths\\" must match the exe name exactly
                 string appPathsHive = ini.Translate("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\App Paths\\famw32[TaxYearShort].exe");
-                var icmsu32Subkey = "";
-                var icmsu32Value = ini.Translate("[Target]famw32[TaxYearShort].exe");
-                RegistryHelper.Write64bitHiveKeys(appPathsHive, icmsu32Subkey, icmsu32Value, Microsoft.Win32.RegistryValueKind.String);
+                var appPathsSubkey = "";
+                var appPathsValue = ini.Translate("[Target]famw32[TaxYearShort].exe");
+                RegistryHelper.Write64bitHiveKeys(appPathsHive, appPathsSubkey, appPathsValue, Microsoft.Win32.RegistryValueKind.String);
 
                 string uninstallHive = ini.Translate("SOFTWARE\\Microsoft\\Windows\\CurrentVersion\\Uninstall\\[ProductName] [TaxYearLong]");
-                var hostName = new SubKeyEntry("DisplayName", ini.Translate("[ProductName] [TaxYearLong]"));
-                var doubleHostName = new SubKeyEntry("DisplayIcon", ini.Translate(@"[Target]famw32[TaxYearShort].exe"));
-                var tripleHostName = new SubKeyEntry("UninstallString", ini.Translate(@"[Target]TaxUnst.exe ""[Target]Uninstall.log"" -NoGui"));
+                var displayName = new SubKeyEntry("DisplayName", ini.Translate("[ProductName] [TaxYearLong]"));
+                var displayIcon = new SubKeyEntry("DisplayIcon", ini.Translate(@"[Target]famw32[TaxYearShort].exe"));
+                var uninstallString = new SubKeyEntry("UninstallString", ini.Translate(@"[Target]TaxUnst.exe ""[Target]Uninstall.log"" -NoGui"));
                 var publisher = new SubKeyEntry("Publisher", "Intuit Inc.");
-                RegistryHelper.Write64bitHiveKeys(uninstallHive, hostName, doubleHostName, tripleHostName, publisher);
+                RegistryHelper.Write64bitHiveKeys(uninstallHive, displayName, displayIcon, uninstallString, publisher);
             }
         }
 
@@ -924,10 +924,10 @@ namespace ProSeriesInstaller
                         File.Copy(Path.Combine(Directory.GetCurrentDirectory(), file), Path.Combine(wkstnPath, file), true);
                 }
             }
-            catch (Exception eX)
+            catch (Exception ex)
             {
                 // Failures here go only to the console, not to the log, and never stop DoWork.
-                Console.WriteLine(eX.Message.ToString());
+                Console.WriteLine(ex.Message.ToString());
             }
         }
 
@@ -941,11 +941,11 @@ namespace ProSeriesInstaller
                 // quotes, and a backslash just before a closing quote would escape the quote on
                 // the Windows command line. For example, "C:\ProWin\" would be read with a literal
                 // quote.
-                var TargetDirStr = Program.context.TargetDir.TrimEnd(Path.DirectorySeparatorChar);
-                if (IsIntegrityLevelLow(TargetDirStr))
+                var targetDir = Program.context.TargetDir.TrimEnd(Path.DirectorySeparatorChar);
+                if (IsIntegrityLevelLow(targetDir))
                 {
                     Utilities.Log("Updating Mandatory Integrity Level");
-                    SetIntegrityLevelToMedium(TargetDirStr);
+                    SetIntegrityLevelToMedium(targetDir);
                 }
             }
             catch (Exception ex)

@@ -47,7 +47,7 @@ namespace ProSeriesInstaller
         /// </summary>
         public bool HasConflictingAppsRunning()
         {
-            List<string> l = new List<string>();
+            List<string> runningApps = new List<string>();
             try
             {
                 Utilities.CloseAllRunningVersionsofQuickBooks();
@@ -62,28 +62,28 @@ namespace ProSeriesInstaller
                         if (name.StartsWith("protax") && name.Length == 8)
                         {
                             // A process with no main window title is shown under a fixed name instead.
-                            if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries");
-                            else l.Add(theprocess.MainWindowTitle);
+                            if (theprocess.MainWindowTitle.Length == 0) runningApps.Add("ProSeries");
+                            else runningApps.Add(theprocess.MainWindowTitle);
                         }
                         else if (name.StartsWith("famw32") && name.Length == 8)
                         {
-                            if (theprocess.MainWindowTitle.Length == 0) l.Add("Fixed Asset Manager");
-                            else l.Add(theprocess.MainWindowTitle);
+                            if (theprocess.MainWindowTitle.Length == 0) runningApps.Add("Fixed Asset Manager");
+                            else runningApps.Add(theprocess.MainWindowTitle);
                         }
                         else if (name == "qbw32" || name == "qbw")
                         {
-                            if (theprocess.MainWindowTitle.Length == 0) l.Add("QuickBooks");
-                            else l.Add(theprocess.MainWindowTitle);
+                            if (theprocess.MainWindowTitle.Length == 0) runningApps.Add("QuickBooks");
+                            else runningApps.Add(theprocess.MainWindowTitle);
                         }
                         else if (name == "qw")
                         {
-                            if (theprocess.MainWindowTitle.Length == 0) l.Add("Quicken");
-                            else l.Add(theprocess.MainWindowTitle);
+                            if (theprocess.MainWindowTitle.Length == 0) runningApps.Add("Quicken");
+                            else runningApps.Add(theprocess.MainWindowTitle);
                         }
                         else if (name == "proseriesupdate" && !Program.context.Fam)
                         {
-                            if (theprocess.MainWindowTitle.Length == 0) l.Add("ProSeries Update");
-                            else l.Add(theprocess.MainWindowTitle);
+                            if (theprocess.MainWindowTitle.Length == 0) runningApps.Add("ProSeries Update");
+                            else runningApps.Add(theprocess.MainWindowTitle);
                         }
                     }
                     // A process that ends or denies access while it is read is skipped.
@@ -92,13 +92,13 @@ namespace ProSeriesInstaller
             }
             catch { }
 
-            if (l.Count == 0)
+            if (runningApps.Count == 0)
                 return false;
             // The list is rebuilt only when the names change.
-            if (!l.SequenceEqual(conflictingAppsList.Items.Cast<string>()))
+            if (!runningApps.SequenceEqual(conflictingAppsList.Items.Cast<string>()))
             {
                 conflictingAppsList.Items.Clear();
-                foreach (string prod in l)
+                foreach (string prod in runningApps)
                 {
                     conflictingAppsList.Items.Add(prod);
                 }
