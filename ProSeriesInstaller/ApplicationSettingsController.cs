@@ -309,7 +309,7 @@ namespace ProSeriesInstaller
 
         private void ApplyProgramSettings()
         {
-            string startMenu = (this.GetStartMenuFolder());
+            string startMenu = this.GetStartMenuFolder();
             // A trailing backslash is added because subfolder names are appended to startMenu by
             // plain concatenation.
             if (!startMenu.EndsWith(@"\")) { startMenu = startMenu + @"\"; }
@@ -800,7 +800,6 @@ namespace ProSeriesInstaller
                 // entry.
                 if (logForUninstall)
                 {
-                    ProgramINI ini = new ProgramINI();
                     UninstallRegWriter uninstallRegWriter = new UninstallRegWriter("Application");
                     uninstallRegWriter.SetStringValues("Shell", new List<string> { path });
                     uninstallRegWriter.Save();
@@ -927,7 +926,7 @@ namespace ProSeriesInstaller
             catch (Exception ex)
             {
                 // Failures here go only to the console, not to the log, and never stop DoWork.
-                Console.WriteLine(ex.Message.ToString());
+                Console.WriteLine(ex.Message);
             }
         }
 

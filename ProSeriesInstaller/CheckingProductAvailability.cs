@@ -97,7 +97,7 @@ namespace ProSeriesInstaller
                         // Products with a null or empty pc value are skipped even when their file
                         // is missing.
                         if (val != null && val != "")
-                            productList.Add(val); ;
+                            productList.Add(val);
                     }
                 }
             }
@@ -133,7 +133,7 @@ namespace ProSeriesInstaller
                         string val = pc[name];
                         if (val != null && val != "")
                         {
-                            productList.Add(val); ;
+                            productList.Add(val);
                             // productListPRD gets the selected name in step with productList only
                             // on this path; CheckLocal fills productList alone.
                             productListPRD.Add(name);

@@ -45,14 +45,8 @@ namespace ProSeriesInstaller
 			// Subscribed on activation and removed in SetInactive, so revisiting the page never
 			// attaches the handler twice and Next on other pages never runs it.
 			this.WizardNext += this.nextButton_Click;
-			this.localInstallFolderLabel.Text = Program.context.TargetDir.TrimEnd(new char[]
-			{
-				'\\'
-			});
-			this.networkInstallFolderLabel.Text = Program.context.NetworkTargetDir.TrimEnd(new char[]
-			{
-				'\\'
-			});
+			this.localInstallFolderLabel.Text = Program.context.TargetDir.TrimEnd('\\');
+			this.networkInstallFolderLabel.Text = Program.context.NetworkTargetDir.TrimEnd('\\');
 			if (Program.context.Fam)
 			{
 				this.networkInstallFolderLabel.Text = this.localInstallFolderLabel.Text;
@@ -70,14 +64,7 @@ namespace ProSeriesInstaller
 				this.networkInstallFolderLabel.Enabled = false;
 				this.networkInstallFolderLabel.BorderStyle = BorderStyle.None;
 				this.networkInstallFolderLabel.BackColor = this.BackColor;
-				this.topLabel.Text = string.Concat(new string[]
-				{
-					"We have detected that ",
-					Program.context.ProductName,
-					" is already installed on your computer in the selected folders below, so we will use those folders for this re-install of ",
-					Program.context.ProductName,
-					"."
-				});
+				this.topLabel.Text = "We have detected that " + Program.context.ProductName + " is already installed on your computer in the selected folders below, so we will use those folders for this re-install of " + Program.context.ProductName + ".";
 				this.middleLabel.Text = "Please click the “Next” button to continue with the installation.";
 				this.bottomLabel.Text = "Note: If you would like to install to different folders, please click the “Cancel” button and uninstall " + Program.context.ProductName + ".  After uninstalling, you can then re-run this installation and pick new folders to install to.";
 			}
@@ -89,14 +76,7 @@ namespace ProSeriesInstaller
 				this.networkInstallFolderLabel.Enabled = false;
 				this.networkInstallFolderLabel.BorderStyle = BorderStyle.None;
 				this.networkInstallFolderLabel.BackColor = this.BackColor;
-				this.topLabel.Text = string.Concat(new string[]
-				{
-					"We have detected that ",
-					Program.context.ProductName,
-					" is already installed on your computer in the selected folders below, so we will use those folders for this re-install of ",
-					Program.context.ProductName,
-					"."
-				});
+				this.topLabel.Text = "We have detected that " + Program.context.ProductName + " is already installed on your computer in the selected folders below, so we will use those folders for this re-install of " + Program.context.ProductName + ".";
 				this.middleLabel.Text = "Please click the “Next” button to continue with the installation.";
 				this.bottomLabel.Text = "Note: If you would like to install to different folders, please click the “Cancel” button and uninstall " + Program.context.ProductName + ".  After uninstalling, you can then re-run this installation and pick new folders to install to.";
 			}
@@ -110,16 +90,7 @@ namespace ProSeriesInstaller
 				// Next stays disabled here, and if it is still raised, nextButton_Click exits the
 				// application instead of advancing.
 				this.abortInstall = true;
-				this.topLabel.Text = string.Concat(new string[]
-				{
-					"We have detected that the ",
-					Program.context.ProductName,
-					" Evaluation is already installed on your computer in the selected folder below. This is the full version of ",
-					Program.context.ProductName,
-					" and it cannot be installed when the Evaluation version of ",
-					Program.context.ProductName,
-					" is already installed."
-				});
+				this.topLabel.Text = "We have detected that the " + Program.context.ProductName + " Evaluation is already installed on your computer in the selected folder below. This is the full version of " + Program.context.ProductName + " and it cannot be installed when the Evaluation version of " + Program.context.ProductName + " is already installed.";
 				this.middleLabel.Text = "";
 				this.bottomLabel.Text = "Note: If you would like to install " + Program.context.ProductName + ", please uninstall the " + Program.context.ProductName + " Evaluation.  After uninstalling, you can then re-run this installation and install the full version of the " + Program.context.ProductName + " product.";
 				base.EnableNextButton(false);
@@ -242,10 +213,7 @@ namespace ProSeriesInstaller
 				Program.context.TargetDir = this.localInstallFolderLabel.Text;
 				if (this.localInstallFolderLabel.Text.EndsWith("\\"))
 				{
-					this.localInstallFolderLabel.Text = this.localInstallFolderLabel.Text.TrimEnd(new char[]
-					{
-						'\\'
-					});
+					this.localInstallFolderLabel.Text = this.localInstallFolderLabel.Text.TrimEnd('\\');
 				}
 				if (!Program.context.TargetDir.EndsWith("\\"))
 				{
@@ -279,10 +247,7 @@ namespace ProSeriesInstaller
 				Program.context.NetworkTargetDir = this.networkInstallFolderLabel.Text;
 				if (this.networkInstallFolderLabel.Text.EndsWith("\\"))
 				{
-					this.networkInstallFolderLabel.Text = this.networkInstallFolderLabel.Text.TrimEnd(new char[]
-					{
-						'\\'
-					});
+					this.networkInstallFolderLabel.Text = this.networkInstallFolderLabel.Text.TrimEnd('\\');
 				}
 				if (!Program.context.NetworkTargetDir.EndsWith("\\"))
 				{

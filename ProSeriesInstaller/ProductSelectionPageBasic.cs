@@ -84,7 +84,7 @@ namespace ProSeriesInstaller
          var products = new System.Text.StringBuilder();
 
          products.Append("w_eng_basic" + 
-                $"{(Program.context.Debug ? "_debug" : "")}" + ";");
+                (Program.context.Debug ? "_debug" : "") + ";");
 
          products.Append("w_form_1040;");
          products.Append("wpfba;");

@@ -241,7 +241,6 @@ namespace ProSeriesInstaller
                 // When no install path is detected, the write is skipped without notice.
                 return;
             }
-            StringBuilder sb = new StringBuilder(255);
             string INIFile;
             if (Program.context.Fam)
             {
@@ -300,7 +299,7 @@ namespace ProSeriesInstaller
             {
                 // This is written only when additional products are pending; otherwise any
                 // existing value is left unchanged.
-                WritePrivateProfileString(Sec_Updates, "UpdateAfterInstall", 1.ToString(), INIFile);
+                WritePrivateProfileString(Sec_Updates, "UpdateAfterInstall", "1", INIFile);
             }
         }
 
@@ -412,7 +411,7 @@ namespace ProSeriesInstaller
             {
                 // Folder and uninstall entries are written only when this is not a workstation
                 // install; a workstation install gets only the networking entries below.
-                WritePrivateProfileString(Sec_Install,"NewInstall", 1.ToString(), Translate(personalINI));
+                WritePrivateProfileString(Sec_Install,"NewInstall", "1", Translate(personalINI));
                 WritePrivateProfileString(Sec_Dirs,"Forms",        Translate(@"[Target]Forms"), Translate(personalINI));
                 WritePrivateProfileString(Sec_Dirs,"System",       Translate(@"[Target]DEPR_SYS"), Translate(personalINI));
                 WritePrivateProfileString(Sec_Dirs,"Import",       Translate(@"[Target]IMPORT"), Translate(personalINI));
@@ -572,7 +571,7 @@ namespace ProSeriesInstaller
             {
                 // PRO-23006
                 // turn off "how to enable" window for eval
-                WritePrivateProfileString(Sec_Preferences, "TSJShowHowToEnable", 0.ToString(), INIFile);
+                WritePrivateProfileString(Sec_Preferences, "TSJShowHowToEnable", "0", INIFile);
             }
         }
         #endregion

@@ -218,10 +218,10 @@ namespace ProSeriesInstaller
 			}
 			catch (InstallerWebException wex)
 			{
-				var errormessage = $"{wex.Message}" +
-									  $"  -Verify your internet connection by opening a web page with your browser\n" +
-									  $"  -Restart your computer\n" +
-									  $"  -Restart the installation\n";
+				var errormessage = wex.Message +
+									  "  -Verify your internet connection by opening a web page with your browser\n" +
+									  "  -Restart your computer\n" +
+									  "  -Restart the installation\n";
 
 				ErrorHandling.ErrorDetailDialog.Show("A problem occurred during installation.", errormessage, wex.InnerException.Message, Handle);
 				Utilities.LogException(wex, "InstallerWebException");
@@ -230,9 +230,9 @@ namespace ProSeriesInstaller
 			}
 			catch (InstallerException iex)
 			{
-				var errormessage = $"Please try the following steps to see if it corrects the problem:" +
-									  $"\n  -Restart your computer\n" +
-									  $"  -Restart the installation\n";
+				var errormessage = "Please try the following steps to see if it corrects the problem:" +
+									  "\n  -Restart your computer\n" +
+									  "  -Restart the installation\n";
 
 				ErrorHandling.ErrorDetailDialog.Show("A problem occurred during installation.", errormessage, iex.Message, Handle);
 				Utilities.LogException(iex, "InstallerException");
@@ -241,9 +241,9 @@ namespace ProSeriesInstaller
 			}
 			catch (Exception ex)
 			{
-				var errormessage = $"Please try the following steps to see if it corrects the problem:" +
-									  $"\n  -Restart your computer\n" +
-									  $"  -Restart the installation\n";
+				var errormessage = "Please try the following steps to see if it corrects the problem:" +
+									  "\n  -Restart your computer\n" +
+									  "  -Restart the installation\n";
 				ErrorHandling.ErrorDetailDialog.Show("A problem occurred during installation.", errormessage, ex.Message, Handle);
 				Utilities.LogException(ex, "GeneralInstallerException");
 
@@ -263,9 +263,9 @@ namespace ProSeriesInstaller
 				Utilities.LogException(e.Error, "AbortInstaller");
 
 				ErrorHandling.ErrorDetailDialog.Show("A problem occurred during installation.",
-										  $"Please try the following steps to see if it corrects the problem:\n" +
-										  $"  -Restart your computer\n" +
-										  $"  -Restart the installation\n",
+										  "Please try the following steps to see if it corrects the problem:\n" +
+										  "  -Restart your computer\n" +
+										  "  -Restart the installation\n",
 										  e.Error.Message, Handle);
 
 				Abort();

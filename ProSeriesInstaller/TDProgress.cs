@@ -370,7 +370,6 @@ namespace ProSeriesInstaller
                 // uninstaller then removes every link created here.
                 if (logForUninstall)
                 {
-                    ProgramINI progINI = new ProgramINI();
                     UninstallRegWriter w = new UninstallRegWriter("Application");
                     List<string> ShellList = new List<string>(new string[] { linkPath });
                     w.SetStringValues("Shell", ShellList);
